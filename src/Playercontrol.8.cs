@@ -5,8 +5,28 @@ using Boo.Lang.Runtime;
 
 public partial class Playercontrol : MonoBehaviour
 {
+    /// <summary>
+    /// The scripted tutorial that gameStart starts in demo mode.
+    /// </summary>
+    public virtual IEnumerator demo()
+    {
+        return new p(this).GetEnumerator();
+    }
+
     internal sealed partial class p : Boo.Lang.GenericGenerator<WaitForSeconds>
     {
+        internal Playercontrol self_;
+
+        public p(Playercontrol self_)
+        {
+            this.self_ = self_;
+        }
+
+        public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator()
+        {
+            return new q(self_);
+        }
+
         /// <summary>
         /// Runs the scripted demo as a state machine. Each case does one step, then yields a
         /// WaitForSeconds. The first argument to Yield is the case that runs once that wait ends.
