@@ -24,6 +24,8 @@ namespace UnityEngine
         public static bool loadRequested;
         public static bool quitRequested;
 
+        /// <summary>Every object of the scene, active or not.</summary>
+        public static IEnumerable<GameObject> Objects => objects.Where(g => !g.destroyed);
         internal static IEnumerable<GameObject> Live() => objects.Where(g => !g.destroyed && g.activeInHierarchy);
 
         internal static void Register(Component c) { if (c is MonoBehaviour mb) scripts.Add(mb); }
