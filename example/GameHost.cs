@@ -128,7 +128,7 @@ public class GameHost
         int ammo = new[] { 0, p.pistolAmmo, p.shotgunAmmo, p.automaticAmmo, p.explosiveAmmo, p.sustainedAmmo }[p.weapon];
         int zombies = p.zombieScripts.Count(z => z.enabled && z.health > 0);
         string text = FormattableString.Invariant(
-            $"game{(state.Count > 0 ? " (" + string.Join(", ", state) + ")" : "")}: level {p.level} x {p.transform.position.x:F2} health {p.health} lives {p.lives} cash {p.cash} {WeaponNames[p.weapon]} {ammo} zombies {zombies} kills {p.zombiesKilled} exit {p.exitSequence}");
+            $"game{(state.Count > 0 ? " (" + string.Join(", ", state) + ")" : "")}: level {p.level} x {p.transform.position.x:F2} camera {gameCamera.transform.position.x:F2} health {p.health} lives {p.lives} cash {p.cash} {WeaponNames[p.weapon]} {ammo} zombies {zombies} kills {p.zombiesKilled} exit {p.exitSequence}");
         var house = GameObject.FindGameObjectsWithTag("House").OrderBy(h => Math.Abs(h.transform.position.x - p.transform.position.x)).FirstOrDefault();
         if (house) text += FormattableString.Invariant($" house {house.transform.position.x:F2}");
         if (p.masterHouseList[6]) text += FormattableString.Invariant($" {p.masterHouseList[6].name.Replace("(Clone)", "")} {p.masterHouseList[6].position.x:F2}");

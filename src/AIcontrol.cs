@@ -233,10 +233,10 @@ public class AIcontrol : MonoBehaviour
                         continue;
                     }
                     distance = this.myTransform.position.x - zombiesBehind[j].transform.position.x;
-                    // Behind-side products are negative, so the closestDistance test always passes
-                    // here and the last matching zombie in the list wins, not the nearest.
+                    // Behind-side products are negative, so the negated product is the distance and
+                    // the nearest zombie behind wins.
                     if (distance * this.myTransform.localScale.x < 0
-                        && distance * this.myTransform.localScale.x < closestDistance
+                        && -distance * this.myTransform.localScale.x < closestDistance
                         && Mathf.Abs(this.playerTransform.position.x - zombiesBehind[j].transform.position.x) < 4.3f)
                     {
                         victim = zombiesBehind[j];

@@ -22,9 +22,9 @@ using UnityEngine;
 						rightButton = 1;
 					}
 				} else if (exitSequence == 1) {
-					if (myTransform.position.x <= levelEnd.position.x - 2) {
+					if (myTransform.position.x > levelEnd.position.x - 2) {
 						rightButton = 1;
-					} else if (myTransform.position.x > levelEnd.position.x - 2) {
+					} else if (myTransform.position.x <= levelEnd.position.x - 2) {
 						wiper.gameObject.active = true;
 					}
 					// Reaching zero on the wiper's local x ends the level once. exitSequence
@@ -60,9 +60,9 @@ using UnityEngine;
 							faderScript = (Fadein)fader.GetComponent(typeof(Fadein));
 							faderScript.fadeType = "out";
 						}
-					if (myTransform.position.x <= levelEnd.position.x - 2) {
+					if (myTransform.position.x > levelEnd.position.x - 2) {
 						rightButton = 1;
-					} else if (myTransform.position.x > levelEnd.position.x - 2) {
+					} else if (myTransform.position.x <= levelEnd.position.x - 2) {
 						save();
 						Vector3 playerPosition = myTransform.localPosition;
 						playerPosition.x = 6.09f;

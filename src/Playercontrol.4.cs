@@ -526,8 +526,8 @@ public partial class Playercontrol : MonoBehaviour
             }
             // Outdoors and while driving, the camera never goes more than 3 units past either end
             // of the level.
-            if (cameraPosition.x <= levelStart.position.x - 3) cameraPosition.x = levelStart.position.x - 3;
-            else if (cameraPosition.x >= levelEnd.position.x + 3) cameraPosition.x = levelEnd.position.x + 3;
+            if (cameraPosition.x >= levelStart.position.x + 3) cameraPosition.x = levelStart.position.x + 3;
+            else if (cameraPosition.x <= levelEnd.position.x - 3) cameraPosition.x = levelEnd.position.x - 3;
         }
         else if (indoors && !driving)
         {
@@ -539,8 +539,8 @@ public partial class Playercontrol : MonoBehaviour
         {
             cameraPosition.x = Mathf.Lerp(cameraPosition.x, door.position.x - 1.7f, 9.5f * Time.deltaTime);
             cameraPosition.y = Mathf.Lerp(cameraPosition.y, (0.8321476f), 9.5f * Time.deltaTime); 
-            if (cameraPosition.x <= levelStart.position.x - 3) cameraPosition.x = levelStart.position.x - 3;
-            else if (cameraPosition.x >= levelEnd.position.x + 3) cameraPosition.x = levelEnd.position.x + 3;
+            if (cameraPosition.x >= levelStart.position.x + 3) cameraPosition.x = levelStart.position.x + 3;
+            else if (cameraPosition.x <= levelEnd.position.x - 3) cameraPosition.x = levelEnd.position.x - 3;
         }
         cameraTransform.position = cameraPosition;
     }

@@ -334,8 +334,7 @@ public partial class Playercontrol : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Every key written here must match load(). The difficulty key is saved but not read back in
-	/// load().
+	/// Every key written here must match load().
 	/// </summary>
 	public virtual void save()
 	{
@@ -366,6 +365,7 @@ public partial class Playercontrol : MonoBehaviour
 	public virtual void load()
 	{
 		vehicleSpawnChance = PlayerPrefs.GetInt("vehicleSpawnChance");
+		difficulty = PlayerPrefs.GetInt("savedDifficulty");
 		playerSkin = PlayerPrefs.GetInt("skin");
 		pistolAmmo = PlayerPrefs.GetInt("pistolAmmo");
 		shotgunAmmo = PlayerPrefs.GetInt("shotgunAmmo");

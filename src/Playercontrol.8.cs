@@ -284,7 +284,7 @@ public partial class Playercontrol : MonoBehaviour
                         self.zombieAnims[0].Play("emerge");
                         self.zombieScripts[0].underground = true;
                         self.zombieObjects[0].tag = "Zombie";
-                        self.assignZombieValues(self.nextZombie);
+                        self.assignZombieValues(0);
                         // The dirt sits 0.07 further along z than the zombie. hideDirt(0) targets
                         // the same slot.
                         self.dirtList[0].position = self.zombiePen[0].position + new Vector3(0, 0, 0.07f);

@@ -407,17 +407,17 @@ if(automaticTier == 3 && minigun1Sound.isPlaying && health > 0 && !meleeing){
 			
 			// This starts a new coroutine every frame. Everything before its first yield runs at
 			// once, so movement and firing are processed each frame.
-			StartCoroutine("leakyCode");
+			StartCoroutine("fireController");
 
-			// The level ends 2 units past levelEnd. exitSequence goes from 0 to 1 here, or from 2
+			// The level ends 2 units past levelEnd, toward -x. exitSequence goes from 0 to 1 here, or from 2
 			// to 3 on the second pass.
-			if(myTransform.position.x >= levelEnd.position.x + 2.0f && exitSequence == 0 && !demoMode){
+			if(myTransform.position.x <= levelEnd.position.x - 2.0f && exitSequence == 0 && !demoMode){
 				autoPilot = true;
 				exitSequence = 1;
 				levelClearTextRenderer.enabled = true;
 				levelClearTextAnimation.Play();
 				if(driving) ejectFromCar();
-			}else if(myTransform.position.x >= levelEnd.position.x + 2.0f && exitSequence == 2){
+			}else if(myTransform.position.x <= levelEnd.position.x - 2.0f && exitSequence == 2){
 				autoPilot = true;
 				exitSequence = 3;
 			}
