@@ -221,12 +221,13 @@ public static class SceneBuilder
         var anims = new Transform[8];
         for (int n = 1; n <= 7; n++)
         {
-            anims[n] = Obj("slot" + n + "Anim", n == 7 ? addendum : root, 3f - n, 1.0f, 0).transform;
+            anims[n] = Obj("slot" + n + "Anim", n == 7 ? addendum : root, 3.6f - 0.9f * n, 1.0f, 0).transform;
             int icons = n == 1 ? 2 : n == 6 ? 1 : n == 7 ? 2 : 3;
             for (int k = 1; k <= icons; k++)
             {
-                var icon = Obj(n == 6 ? "slot6" : "slot" + n + k, anims[n], 0, -4, 0);
-                icon.tag = "storeIcon";
+                // The medic is always on sale: updateStore neither hides nor raises it.
+                var icon = Obj(n == 6 ? "slot6" : "slot" + n + k, anims[n], 0, n == 6 ? 0 : -4, 0);
+                if (n != 6) icon.tag = "storeIcon";
                 icon.layer = TouchLayer;
                 Rend(icon);
                 icon.AddComponent<BoxCollider>().size = new Vector3(0.8f, 0.8f, 0.1f);
