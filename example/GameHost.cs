@@ -31,7 +31,6 @@ public class GameHost
         this.options = options;
         PlayerPrefs.path = options.prefs;
         if (options.seed.HasValue) UnityEngine.Random.seed = options.seed.Value;
-        Application.ResetQuit();
         Load();
     }
 

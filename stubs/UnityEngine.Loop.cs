@@ -22,7 +22,7 @@ namespace UnityEngine
         public static int frame { get; private set; }
         /// <summary>Set by Application.LoadLevel; the host builds the scene anew.</summary>
         public static bool loadRequested;
-        public static bool quitRequested;
+        public static bool quitRequested => Application.quitRequested;
 
         /// <summary>Every object of the scene, active or not.</summary>
         public static IEnumerable<GameObject> Objects => objects.Where(g => !g.destroyed);
@@ -35,7 +35,7 @@ namespace UnityEngine
         {
             foreach (var g in objects) g.destroyed = true;
             objects.Clear(); scripts.Clear(); coroutines.Clear(); pendingDestroy.Clear();
-            loadRequested = false;
+            loadRequested = Application.quitRequested = false;
             Time.timeScale = 1;
         }
 
@@ -90,7 +90,6 @@ namespace UnityEngine
                 }
             foreach (var o in pendingDestroy.ToList()) DestroyNow(o);
             pendingDestroy.Clear();
-            if (Application.quitRequested) quitRequested = true;
         }
 
         static void DestroyNow(Object o)
@@ -159,7 +158,6 @@ namespace UnityEngine
         public static void Quit() { quitRequested = true; }
         /// <summary>Asks the host to build the scene anew after this frame.</summary>
         public static void LoadLevel(int index) { Scene.loadRequested = true; }
-        public static void ResetQuit() { quitRequested = false; }
     }
 
     /// <summary>Integer settings kept in a plain text file of key=value lines.</summary>
