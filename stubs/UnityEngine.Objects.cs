@@ -84,9 +84,7 @@ namespace UnityEngine
         public Component GetComponent(string type) => components.FirstOrDefault(c => c.GetType().Name == type && !c.destroyed);
         public T GetComponent<T>() where T : Component => (T)GetComponent(typeof(T));
 
-        public Component AddComponent(string className) =>
-            AddComponent(typeof(GameObject).Assembly.GetType("UnityEngine." + className)
-                ?? AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(className)).First(t => t != null));
+        public Component AddComponent(string className) => AddComponent(typeof(GameObject).Assembly.GetType("UnityEngine." + className));
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
         public Component AddComponent(Type type)
         {
