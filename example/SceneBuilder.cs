@@ -18,28 +18,18 @@ public static class SceneBuilder
         var prefabs = Obj("Prefabs", null); // inactive holder: prefabs are not in the scene until instantiated
         prefabs.active = false;
 
-        // The cameras: both look back along -z, so world +x shows on the left of the screen.
-        var gameCamera = Obj("Main Camera", null, 0, 0.8321476f, 24.37534f);
-        gameCamera.transform.localRotation = Quaternion.Euler(0, 180, 0);
-        var camera = gameCamera.AddComponent<Camera>();
-        camera.fieldOfView = 14;
-        var myListener = gameCamera.AddComponent<AudioListener>();
+        // The cameras, the game's inactive until a run starts.
+        var camera = Lens("Main Camera", 0.8321476f);
+        var gameCamera = camera.gameObject;
+        var myListener = gameCamera.GetComponent<AudioListener>();
         myListener.enabled = false;
-        var menuCamera = Obj("menuCamera", null, 0, 50, 24.37534f);
-        menuCamera.transform.localRotation = Quaternion.Euler(0, 180, 0);
-        var menuLens = menuCamera.AddComponent<Camera>();
-        menuLens.fieldOfView = 14;
-        var menuListener = menuCamera.AddComponent<AudioListener>();
+        var menuLens = Lens("menuCamera", 50);
+        var menuCamera = menuLens.gameObject;
+        var menuListener = menuCamera.GetComponent<AudioListener>();
         var menuScript = menuCamera.AddComponent<TitleScreenManager>();
 
         // The menu: background, sides, fader, title and a splash that goes away.
-        var menuBG = Obj("menuBG", menuCamera.transform, 0, 0, 20);
-        Rend(menuBG);
-        Obj("edgeFinder", menuBG.transform, -1, 0, 0);
-        var menuBGFixer = menuBG.AddComponent<BGFixer>();
-        menuBGFixer.edgeFinder = menuBG.transform.Find("edgeFinder");
-        menuBGFixer.cameraLens = menuLens;
-        menuBGFixer.BG = menuBG.transform;
+        Background("menuBG", menuLens, 20);
         var sides = Obj("menuSides", menuCamera.transform);
         var menuFixer = sides.AddComponent<MenuFixer>();
         menuFixer.leftSide = Obj("leftSide", sides.transform, -1, 0, 15).transform;
@@ -53,13 +43,7 @@ public static class SceneBuilder
         menuCamera.transform.Find("splash").gameObject.AddComponent<SelfDestruct>();
 
         // The game camera's children: background, fader, wiper, level texts and the UI.
-        var gameBG = Obj("gameBG", gameCamera.transform, 0, 0, 40);
-        Rend(gameBG);
-        Obj("edgeFinder", gameBG.transform, -1, 0, 0);
-        var gameBGFixer = gameBG.AddComponent<BGFixer>();
-        gameBGFixer.edgeFinder = gameBG.transform.Find("edgeFinder");
-        gameBGFixer.cameraLens = camera;
-        gameBGFixer.BG = gameBG.transform;
+        var gameBGFixer = Background("gameBG", camera, 40);
         gameBGFixer.menuBG = false;
         gameBGFixer.gameBG = true;
         var fader = Obj("fader", gameCamera.transform, 0, 0, 1);
@@ -325,6 +309,29 @@ public static class SceneBuilder
         host.menuCamera = menuLens;
         host.menu = menuScript;
         host.survivor = ai;
+    }
+
+    /// <summary>A camera looking back along -z, so world +x shows on the left of the screen.</summary>
+    static Camera Lens(string name, float y)
+    {
+        var g = Obj(name, null, 0, y, 24.37534f);
+        g.transform.localRotation = Quaternion.Euler(0, 180, 0);
+        g.AddComponent<AudioListener>();
+        var lens = g.AddComponent<Camera>();
+        lens.fieldOfView = 14;
+        return lens;
+    }
+
+    /// <summary>A background in front of the camera, grown by BGFixer until its edge leaves the screen.</summary>
+    static BGFixer Background(string name, Camera lens, float distance)
+    {
+        var bg = Obj(name, lens.transform, 0, 0, distance);
+        Rend(bg);
+        var fixer = bg.AddComponent<BGFixer>();
+        fixer.edgeFinder = Obj("edgeFinder", bg.transform, -1, 0, 0).transform;
+        fixer.cameraLens = lens;
+        fixer.BG = bg.transform;
+        return fixer;
     }
 
     static Transform House(string name, GameObject prefabs)
