@@ -19,7 +19,7 @@ namespace UnityEngine
         static readonly List<MonoBehaviour> scripts = new List<MonoBehaviour>();
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
-        public static int frame { get; private set; }
+        internal static int frame { get; private set; }
         /// <summary>Set by Application.LoadLevel; the host builds the scene anew.</summary>
         public static bool loadRequested;
         public static bool quitRequested => Application.quitRequested;
