@@ -39,8 +39,7 @@ public static class SceneBuilder
         Rend(menuFader);
         menuFader.AddComponent<Fadein>();
         Rend(Obj("title", menuCamera.transform, 0, 0.3f, 12));
-        Rend(Obj("splash", menuCamera.transform, 0, -0.5f, 12));
-        menuCamera.transform.Find("splash").gameObject.AddComponent<SelfDestruct>();
+        Rend(Obj("splash", menuCamera.transform, 0, -0.5f, 12)).gameObject.AddComponent<SelfDestruct>();
 
         // The game camera's children: background, fader, wiper, level texts and the UI.
         var gameBGFixer = Background("gameBG", camera, 40);
