@@ -406,6 +406,7 @@ public partial class Playercontrol : MonoBehaviour
                         shellsY.RemoveAt(i);
                         shellsSpin.RemoveAt(i);
                         shellsMaterial.RemoveAt(i);
+                        i--;
                     }
                     else if (particlePosition.y <= 0.08f)
                     {
@@ -439,6 +440,7 @@ public partial class Playercontrol : MonoBehaviour
                         shellsY.RemoveAt(i);
                         shellsSpin.RemoveAt(i);
                         shellsMaterial.RemoveAt(i);
+                        i--;
                         continue;
                     }
                 }
@@ -461,6 +463,7 @@ public partial class Playercontrol : MonoBehaviour
                         shellsY.RemoveAt(i);
                         shellsSpin.RemoveAt(i);
                         shellsMaterial.RemoveAt(i);
+                        i--;
                         continue;
                     }
                 }
@@ -483,6 +486,7 @@ public partial class Playercontrol : MonoBehaviour
                         shellsY.RemoveAt(i);
                         shellsSpin.RemoveAt(i);
                         shellsMaterial.RemoveAt(i);
+                        i--;
                         continue;
                     }
                 }
@@ -497,6 +501,7 @@ public partial class Playercontrol : MonoBehaviour
                         shellsY.RemoveAt(i);
                         shellsSpin.RemoveAt(i);
                         shellsMaterial.RemoveAt(i);
+                        i--;
                         continue;
                     }
                 }

@@ -395,6 +395,8 @@ public partial class Playercontrol : MonoBehaviour
                         fireUpPosition7 = self.redButtonGraphic.localPosition;
                         fireUpPosition7.y = fireUpY7;
                         self.redButtonGraphic.localPosition = fireUpPosition7;
+                        return Yield(46, new WaitForSeconds(0.11f));
+                    case 46:
                         self.fireButton = 1;
                         fireDownY8 = 0;
                         fireDownPosition8 = self.redButtonGraphic.localPosition;

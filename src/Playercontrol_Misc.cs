@@ -433,12 +433,12 @@ public virtual void lootHouse(HouseScript theHouse) {
 			health+=8;
 			if (health>maxHealth) health=maxHealth;
 		}
+		// Only one loot icon is tracked at a time, so an older icon still rising goes first.
+		if (animatedLootIcon) Destroy(animatedLootIcon.gameObject);
 		if (theHouse.reward=="cash") {
 			// Cash is not capped here. cashDisplay clamps cash to 9999 right away.
 			cash+=theHouse.cashValue;
 			cashDisplay();
-			// Only one loot icon is tracked at a time. A new loot replaces the reference, and the
-			// older icon is no longer animated or destroyed here.
 			animatedLootIcon = (Transform)Instantiate(lootIconCash,door.position+new Vector3(0,1.3f,2),Quaternion.identity);
 			animatedLootIcon.localScale = new Vector3(1.4f,1.4f,1.4f);
 		} else if (theHouse.reward=="pistolAmmo1") {

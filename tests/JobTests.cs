@@ -64,7 +64,12 @@ public class JobTests : GameTest
         Near(UI("corner_topLeft/ammomarker1").position, UI("ammo91").position);
         Near(UI("corner_topLeft/ammomarker2").position, UI("ammo92").position);
         Assert.True(player.shells.length > 0);
-        game.Wait(2);
+        for (int frame = 0; frame < 2 / GameHost.Step; frame++)
+        {
+            var flying = Enumerable.Range(0, player.shells.length).Select(i => (Transform)player.shells[i]).Select(t => (t, t.position)).ToArray();
+            game.Frame();
+            Assert.All(flying, piece => Assert.NotEqual(piece.position, piece.t.position));
+        }
         Assert.Equal(-5f, player.shellCasingDepot.Find("shell1").position.y);
         player.pistolAmmo = 0;
         Hold("redButton1", 0.1f);
@@ -348,8 +353,16 @@ public class JobTests : GameTest
         game.Wait(8);
         Assert.Contains(Scene.Objects, g => g.name.StartsWith("balloon") && g.name.EndsWith("(Clone)") && g.activeInHierarchy);
         FramesUntil(() => player.zombieScripts[0].underground, 15);
-        FramesUntil(() => player.zombiesKilled == 1, 5);
-        FramesUntil(() => player.indoors, 15);
+        int presses = 0;
+        float fireY = player.redButtonGraphic.localPosition.y;
+        FramesUntil(() =>
+        {
+            if (fireY != 0 && player.redButtonGraphic.localPosition.y == 0) presses++;
+            fireY = player.redButtonGraphic.localPosition.y;
+            return player.indoors;
+        }, 20);
+        Assert.Equal(8, presses);
+        Assert.Equal(1, player.zombiesKilled);
         FramesUntil(() => player.weapon == 2, 15);
         Assert.True(player.cash >= 35);
         FramesUntil(() => player.menuCamera.active, 15);
