@@ -13,8 +13,7 @@ using UnityEngine;
 		/// demo mode.
 		/// </summary>
 		public virtual void autoPilotScript(){
-				bool True = true;
-				if (introSequence == True) {
+				if (introSequence) {
 					if (myTransform.position.x <= 0.7f) {
 						autoPilot = false;
 						introSequence = false;
@@ -43,12 +42,12 @@ using UnityEngine;
 						generateStore();
 						levelClearTextRenderer.enabled = false;
 						deleteAllZombies();
-						GameObject[] lemons = GameObject.FindGameObjectsWithTag("Debris");
-						for (int i = 0; i < lemons.Length; i++){
-							Vector3 debrisPosition = lemons[i].transform.localPosition;
+						GameObject[] taggedObjects = GameObject.FindGameObjectsWithTag("Debris");
+						for (int i = 0; i < taggedObjects.Length; i++){
+							Vector3 debrisPosition = taggedObjects[i].transform.localPosition;
 							// Debris is parked at y = -10 rather than destroyed.
 							debrisPosition.y = -10;
-							lemons[i].transform.localPosition = debrisPosition;
+							taggedObjects[i].transform.localPosition = debrisPosition;
 						}
 					}
 				} else if (exitSequence == 3) {
@@ -77,9 +76,9 @@ using UnityEngine;
 						}
 						// Houses are destroyed before generateLevel runs, so the tag search cannot
 						// catch the newly generated ones.
-						GameObject[] lemons = GameObject.FindGameObjectsWithTag("House");
-						for (int i = 0; i < lemons.Length; i++){
-							Destroy(lemons[i]);
+						GameObject[] taggedObjects = GameObject.FindGameObjectsWithTag("House");
+						for (int i = 0; i < taggedObjects.Length; i++){
+							Destroy(taggedObjects[i]);
 						}
 						Vector3 storePosition = store.localPosition;
 						storePosition.y = -10;
@@ -147,8 +146,8 @@ using UnityEngine;
 			levelTextRenderer.enabled = false;
 		}
 		
-			public virtual IEnumerator destroyAfterTimer(GameObject go, float tempTimer){
-			yield return new WaitForSeconds(tempTimer);
+			public virtual IEnumerator destroyAfterTimer(GameObject go, float seconds){
+			yield return new WaitForSeconds(seconds);
 			Destroy(go);
 		}
 		
@@ -175,20 +174,20 @@ using UnityEngine;
 				// Spawns two blood sprites per hit, cycling through depot children "blood1" to
 				// "blood15".
 				for (int i = 1; i < 3; i++){
-					Transform shellClone = shellCasingDepot.Find("blood" + whichBlood);
-					shellClone.position = myTransform.position + new Vector3(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(0.3f, 1.0f), 0);
-					Vector3 shellAngles = shellClone.localEulerAngles;
-					shellAngles.z = UnityEngine.Random.Range(0f, 360f);
-					shellClone.localEulerAngles = shellAngles;
+					Transform bloodSprite = shellCasingDepot.Find("blood" + whichBlood);
+					bloodSprite.position = myTransform.position + new Vector3(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(0.3f, 1.0f), 0);
+					Vector3 bloodAngles = bloodSprite.localEulerAngles;
+					bloodAngles.z = UnityEngine.Random.Range(0f, 360f);
+					bloodSprite.localEulerAngles = bloodAngles;
 					float tempScale = UnityEngine.Random.Range(0.6f, 1.7f);
-					shellClone.localScale = new Vector3(tempScale, tempScale, tempScale);
+					bloodSprite.localScale = new Vector3(tempScale, tempScale, tempScale);
 					whichBlood++;
 					if (whichBlood > 15){
 						whichBlood = 1;
 					}
 					// The five stacks are pushed together, one entry each per sprite, and must
 					// stay in step.
-					shells.Push(shellClone);
+					shells.Push(bloodSprite);
 					shellsX.Push(UnityEngine.Random.Range(-4.2f, 4.2f));
 					shellsY.Push(UnityEngine.Random.Range(6.1f, 12.2f));
 					shellsSpin.Push(777);
@@ -270,9 +269,9 @@ using UnityEngine;
 			faderScript.timer = 0;
 			menuFader.active = true;
 			menuScript.timer = 0;
-			GameObject[] lemons = GameObject.FindGameObjectsWithTag("House");
-			for (int i = 0; i < lemons.Length; i++){
-				Destroy(lemons[i]);
+			GameObject[] taggedObjects = GameObject.FindGameObjectsWithTag("House");
+			for (int i = 0; i < taggedObjects.Length; i++){
+				Destroy(taggedObjects[i]);
 			}
 			weaponSwap(1);
 		}
@@ -284,15 +283,15 @@ using UnityEngine;
 				myTransform.position = new Vector3(6.093491f,0,0);
 				cameraTransform.position = new Vector3(0, 0.8321476f, 24.37534f);
 				deleteAllZombies();
-				GameObject[] lemons = GameObject.FindGameObjectsWithTag("Debris");
-				for (int i = 0; i < lemons.Length; i++){
-					Vector3 debrisPosition = lemons[i].transform.localPosition;
+				GameObject[] taggedObjects = GameObject.FindGameObjectsWithTag("Debris");
+				for (int i = 0; i < taggedObjects.Length; i++){
+					Vector3 debrisPosition = taggedObjects[i].transform.localPosition;
 					debrisPosition.y = -10;
-					lemons[i].transform.localPosition = debrisPosition;
+					taggedObjects[i].transform.localPosition = debrisPosition;
 				}
-				lemons = GameObject.FindGameObjectsWithTag("House");
-				for (int i = 0; i < lemons.Length; i++){
-					Destroy(lemons[i]);
+				taggedObjects = GameObject.FindGameObjectsWithTag("House");
+				for (int i = 0; i < taggedObjects.Length; i++){
+					Destroy(taggedObjects[i]);
 				}
 				menuCamera.active = true;
 				cameraTransform.gameObject.active = false;
@@ -316,15 +315,15 @@ using UnityEngine;
 				myTransform.position = new Vector3(6.093491f,0,0);
 				cameraTransform.position = new Vector3(0, 0.8321476f, 24.37534f);
 				deleteAllZombies();
-				GameObject[] lemons = GameObject.FindGameObjectsWithTag("Debris");
-				for (int i = 0; i < lemons.Length; i++){
-					Vector3 debrisPosition = lemons[i].transform.localPosition;
+				GameObject[] taggedObjects = GameObject.FindGameObjectsWithTag("Debris");
+				for (int i = 0; i < taggedObjects.Length; i++){
+					Vector3 debrisPosition = taggedObjects[i].transform.localPosition;
 					debrisPosition.y = -10;
-					lemons[i].transform.localPosition = debrisPosition;
+					taggedObjects[i].transform.localPosition = debrisPosition;
 				}
-				lemons = GameObject.FindGameObjectsWithTag("House");
-				for (int i = 0; i < lemons.Length; i++){
-					Destroy(lemons[i]);
+				taggedObjects = GameObject.FindGameObjectsWithTag("House");
+				for (int i = 0; i < taggedObjects.Length; i++){
+					Destroy(taggedObjects[i]);
 				}
 				Fadein faderScript;
 				faderScript = (Fadein)fader.GetComponent(typeof(Fadein));
@@ -346,12 +345,11 @@ using UnityEngine;
 		/// the spawners skip it.
 		/// </summary>
 		public virtual void advanceNextZombie(){
-			bool True = true;
 			nextZombie++;
 			if (nextZombie == 20) {
 				nextZombie = 0;
 			}
-			if (zombieScripts[nextZombie].enabled == True) {
+			if (zombieScripts[nextZombie].enabled) {
 				for (int i = 0; i <= 19; i++) {
 					if (zombieScripts[i].enabled == false) {
 						nextZombie = i;
