@@ -5,8 +5,6 @@ public partial class Playercontrol : MonoBehaviour {
 
 	public virtual void Update (){
 
-		var alive = true;
-
 		HUDadjust();
 
 		animateCar();
@@ -21,8 +19,7 @@ public partial class Playercontrol : MonoBehaviour {
 		Touch fakeTouch;
 		Transform triggerCheck = null;
 
-		// alive is always true, so this and the later "== alive" tests are plain true checks.
-		if (gameActive == alive){
+		if (gameActive){
 
 		// Every button is released at the start of each frame and each reset flag is set to 1. A
 		// touch found by a raycast below clears its flag, and after the loops any button whose
@@ -48,7 +45,7 @@ public partial class Playercontrol : MonoBehaviour {
 			// Fake touches in the editor take the place of the real touch count whenever there are
 			// any.
 			if(fakeTouchCount != 0) fingerCount = fakeTouchCount; else fingerCount = Input.touchCount;
-			if(indoors == alive && !paused){
+			if(indoors && !paused){
 				houseTimer += Time.deltaTime*1.0f;
 
 				if(houseTimer <= 0.33f){
@@ -82,7 +79,7 @@ public partial class Playercontrol : MonoBehaviour {
 				if(houseTimer >= 1.4f && houseTimer < 5f && !driving){
 					houseTimer = 5;
 					houseScriptTemp = (HouseScript)doorAnim.gameObject.GetComponent(typeof(HouseScript));
-					doorAnim.gameObject.transform.Find("houseGeo").renderer.material.mainTexture = (Texture)houseScriptTemp.altTexture;
+					doorAnim.gameObject.transform.Find("houseGeo").renderer.material.mainTexture = houseScriptTemp.altTexture;
 					lootHouse(houseScriptTemp);
 				}else if(houseTimer >= 1.2f && houseTimer < 5f && driving){
 					houseTimer = 5;
@@ -288,7 +285,7 @@ public partial class Playercontrol : MonoBehaviour {
 // The chainsaw slows movement to 30% while it cuts, and pingAnim slows it to 50%.
 if(chainsawingSomething) playerSpeedMod = 0.3f; else if(pingAnim.enabled) playerSpeedMod = 0.5f; else playerSpeedMod = 1f;
 if(fireCooldown <= 0)chainsawingSomething = false;
-			}else if(paused == alive){
+			}else if(paused){
 
 				touch1 = 0; 
 				for (touch1 =  0; touch1 < fingerCount; touch1++) {
@@ -350,7 +347,7 @@ if(storeButtonReset == 1){
  storeButton = 0;
 }}
 
-if(autoPilot == alive) autoPilotScript();
+if(autoPilot) autoPilotScript();
 
 animateParticles();
 animateLootIcons();
@@ -467,20 +464,17 @@ if(automaticTier == 3 && minigun1Sound.isPlaying && health > 0 && !meleeing){
 			if(rightButton == 1 && leftButton == 0){
 				myTransform.Translate(-runSpeed*playerSpeedMod*Time.deltaTime,0,0);
 				if(myTransform.localScale.x != 1){
-					float z = 1;
-					myTransform.localScale = new Vector3(z, myTransform.localScale.y, myTransform.localScale.z);
+					myTransform.localScale = new Vector3(1, myTransform.localScale.y, myTransform.localScale.z);
 				}
 				myAnimation.CrossFade("run"+animset, 0.15f);
 			}else if(leftButton == 1 && rightButton == 0){
 				myTransform.Translate(runSpeed*playerSpeedMod*Time.deltaTime,0,0);
 				if(myTransform.localScale.x != -1){
-					float x = -1;
-					myTransform.localScale = new Vector3(x, myTransform.localScale.y, myTransform.localScale.z);
+					myTransform.localScale = new Vector3(-1, myTransform.localScale.y, myTransform.localScale.z);
 				}
 				myAnimation.CrossFade("run"+animset, 0.15f);
 				if(myTransform.position.x <= levelStart.position.x){
-					float y = levelStart.position.x;
-					myTransform.position = new Vector3(y, myTransform.position.y, myTransform.position.z);
+					myTransform.position = new Vector3(levelStart.position.x, myTransform.position.y, myTransform.position.z);
 				}
 			}else myAnimation.CrossFade("idle"+animset, 0.15f);
 			
