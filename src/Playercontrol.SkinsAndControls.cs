@@ -147,7 +147,7 @@ public partial class Playercontrol : MonoBehaviour
         clownHair.enabled = false;
         bandana.enabled = false;
         goredana.enabled = false;
-        if ((int.Parse(whichSkin.ToString())) == 1)
+        if (whichSkin == 1)
         {
             // Each skin array must hold at least 18 textures in this fixed order: melee, three
             // pistol, three shotgun, four automatic, three explosive, three sustained, then dead.
@@ -201,7 +201,7 @@ public partial class Playercontrol : MonoBehaviour
             bonusChainsawDamage = 1f;
             bonusSustainedDamage = 1f;
         }
-        else if ((int.Parse(whichSkin.ToString())) == 2)
+        else if (whichSkin == 2)
         {
             playerMeleeTexture = ninjaSkin[0];
             pistolTexture1 = ninjaSkin[1];
@@ -248,7 +248,7 @@ public partial class Playercontrol : MonoBehaviour
             bonusChainsawDamage = 1f;
             bonusSustainedDamage = 1f;
         }
-        else if ((int.Parse(whichSkin.ToString())) == 3)
+        else if (whichSkin == 3)
         {
             playerMeleeTexture = clownSkin[0];
             pistolTexture1 = clownSkin[1];
@@ -295,7 +295,7 @@ public partial class Playercontrol : MonoBehaviour
             bonusChainsawDamage = 1f;
             bonusSustainedDamage = 1f;
         }
-        else if ((int.Parse(whichSkin.ToString())) == 4)
+        else if (whichSkin == 4)
         {
             playerMeleeTexture = goreSkin[0];
             pistolTexture1 = goreSkin[1];
@@ -342,7 +342,7 @@ public partial class Playercontrol : MonoBehaviour
             bonusChainsawDamage = 1f;
             bonusSustainedDamage = 1f;
         }
-        else if ((int.Parse(whichSkin.ToString())) == 5)
+        else if (whichSkin == 5)
         {
             playerMeleeTexture = copSkin[0];
             pistolTexture1 = copSkin[1];
@@ -388,7 +388,7 @@ public partial class Playercontrol : MonoBehaviour
             bonusChainsawDamage = 1f;
             bonusSustainedDamage = 1f;
         }
-        else if ((int.Parse(whichSkin.ToString())) == 6)
+        else if (whichSkin == 6)
         {
             playerMeleeTexture = docSkin[0];
             pistolTexture1 = docSkin[1];
@@ -434,7 +434,7 @@ public partial class Playercontrol : MonoBehaviour
             bonusChainsawDamage = 1f;
             bonusSustainedDamage = 1f;
         }
-        else if ((int.Parse(whichSkin.ToString())) == 7)
+        else if (whichSkin == 7)
         {
             playerMeleeTexture = workerSkin[0];
             pistolTexture1 = workerSkin[1];
@@ -493,11 +493,9 @@ public partial class Playercontrol : MonoBehaviour
         float distance;
         Vector3 temporaryPosition;
         Vector3 temporaryScale;
-        float temporaryX;
         ZombieScript otherScriptFireBullet;
         GameObject[] zombieArray;
         Vector2 temporaryOffset;
-        float temporaryX5;
         if (!(meleeing))
         {
             if ((rightButton == 1 && leftButton == 0))
@@ -528,9 +526,8 @@ public partial class Playercontrol : MonoBehaviour
                 // after the move in the same frame.
                 if ((myTransform.position.x > levelStart.position.x))
                 {
-                    temporaryX = levelStart.position.x;
                     temporaryPosition = myTransform.position;
-                    temporaryPosition.x = temporaryX;
+                    temporaryPosition.x = levelStart.position.x;
                     myTransform.position = temporaryPosition;
                 }
             }
@@ -584,9 +581,8 @@ public partial class Playercontrol : MonoBehaviour
             }
             // Picks one column of a three-column sheet: tier 1 gives 0, tier 2 gives 0.3333 and
             // tier 3 gives 0.6666.
-            temporaryX5 = (((meleeTier * 0.3333f) - 0.3333f));
             temporaryOffset = meleeWeaponRenderer.material.mainTextureOffset;
-            temporaryOffset.x = temporaryX5;
+            temporaryOffset.x = meleeTier * 0.3333f - 0.3333f;
             meleeWeaponRenderer.material.mainTextureOffset = temporaryOffset;
             myRenderer.material.mainTexture = playerMeleeTexture;
             // The rest of this pass, including the weight fades and the spawning at the end, runs
@@ -670,36 +666,26 @@ public partial class Playercontrol : MonoBehaviour
         int index;
         int zombieCount;
         GameObject[] zombieArray;
-        float time;
         Vector3 temporaryPosition;
-        float temporaryX;
         Vector3 temporaryPosition2;
-        float temporaryX2;
         Vector3 temporaryPosition3;
-        float temporaryX3;
         if (driving && !((gas <= 0)))
         {
             // gas works as a speed in world units per second. The player and masterHouseList[6]
             // move together toward negative x, so masterHouseList needs at least 7 entries.
-            time = (myTransform.position.x - gas * Time.deltaTime);
             temporaryPosition = myTransform.position;
-            temporaryX = time;
-            temporaryPosition.x = temporaryX;
+            temporaryPosition.x = myTransform.position.x - gas * Time.deltaTime;
             myTransform.position = temporaryPosition;
-            time = (masterHouseList[6].position.x - gas * Time.deltaTime);
             temporaryPosition2 = masterHouseList[6].position;
-            temporaryX2 = time;
-            temporaryPosition2.x = temporaryX2;
+            temporaryPosition2.x = masterHouseList[6].position.x - gas * Time.deltaTime;
             masterHouseList[6].position = temporaryPosition2;
         }
         else if (!driving && !((gas <= 0)))
         {
             // Once the player is out, that entry coasts and gas drops by 6 per second. For
             // example, a gas of 12 stops it in 2 seconds.
-            time = (masterHouseList[6].position.x - gas * Time.deltaTime);
             temporaryPosition3 = masterHouseList[6].position;
-            temporaryX3 = time;
-            temporaryPosition3.x = temporaryX3;
+            temporaryPosition3.x = masterHouseList[6].position.x - gas * Time.deltaTime;
             masterHouseList[6].position = temporaryPosition3;
             gas = (gas - Time.deltaTime * 6);
         }
@@ -768,7 +754,6 @@ public partial class Playercontrol : MonoBehaviour
     
     public virtual void ejectFromCar()
     {
-        int temporaryX;
         Vector3 temporaryScale;
         doorButton = 1;
         doorButtonReset = 0;
@@ -785,9 +770,8 @@ public partial class Playercontrol : MonoBehaviour
         // Re-applies the current skin's textures and stats. The run and melee speeds already
         // match, so their guards leave the clips alone.
         switchSkin(playerSkin);
-        temporaryX = 1;
         temporaryScale = myTransform.localScale;
-        temporaryScale.x = temporaryX;
+        temporaryScale.x = 1;
         myTransform.localScale = temporaryScale;
         enterAnim.enabled = true;
         enterAnim.normalizedTime = 0f;
@@ -808,18 +792,10 @@ public partial class Playercontrol : MonoBehaviour
     
     public virtual void HUDadjust()
     {
-        float TempX;
         Vector3 temporaryPosition;
-        float temporaryX;
-        float TempY;
         Vector3 temporaryPosition2;
-        float temporaryX2;
-        float TempX2;
         Vector3 temporaryPosition3;
-        float temporaryX3;
-        float TempY2;
         Vector3 temporaryPosition4;
-        float temporaryX4;
         // Runs once, and only when the camera's object is active, because WorldToViewportPoint
         // needs the active camera.
         if ((!(hudAdjusted) && cameraCamera.gameObject.active))
@@ -830,36 +806,28 @@ public partial class Playercontrol : MonoBehaviour
             // the controls, where moving toward screen right lowers x.
             for (; cameraCamera.WorldToViewportPoint(topLeftCorner.position).x > 0.02f; )
             {
-                TempX = (topLeftCorner.position.x + 0.01f);
                 temporaryPosition = topLeftCorner.position;
-                temporaryX = TempX;
-                temporaryPosition.x = temporaryX;
+                temporaryPosition.x = topLeftCorner.position.x + 0.01f;
                 topLeftCorner.position = temporaryPosition;
             }
             for (; cameraCamera.WorldToViewportPoint(bottomLeftCorner.position).x > 0.02f; )
             {
-                TempY = (bottomLeftCorner.position.x + 0.01f);
                 temporaryPosition2 = bottomLeftCorner.position;
-                temporaryX2 = TempY;
-                temporaryPosition2.x = temporaryX2;
+                temporaryPosition2.x = bottomLeftCorner.position.x + 0.01f;
                 bottomLeftCorner.position = temporaryPosition2;
             }
             // For the right corners, x is lowered until they reach 98% of the viewport width. The
             // same world-to-screen direction is assumed.
             for (; cameraCamera.WorldToViewportPoint(topRightCorner.position).x < 0.98f; )
             {
-                TempX2 = (topRightCorner.position.x - 0.01f);
                 temporaryPosition3 = topRightCorner.position;
-                temporaryX3 = TempX2;
-                temporaryPosition3.x = temporaryX3;
+                temporaryPosition3.x = topRightCorner.position.x - 0.01f;
                 topRightCorner.position = temporaryPosition3;
             }
             for (; cameraCamera.WorldToViewportPoint(bottomRightCorner.position).x < 0.98f; )
             {
-                TempY2 = (bottomRightCorner.position.x - 0.01f);
                 temporaryPosition4 = bottomRightCorner.position;
-                temporaryX4 = TempY2;
-                temporaryPosition4.x = temporaryX4;
+                temporaryPosition4.x = bottomRightCorner.position.x - 0.01f;
                 bottomRightCorner.position = temporaryPosition4;
             }
         }
