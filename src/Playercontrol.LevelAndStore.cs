@@ -6,113 +6,113 @@ public partial class Playercontrol : MonoBehaviour
 {
 	public virtual void generateLevel()
 	{
-		int num = default(int);
-		string text = "cash";
-		// num2 is only reassigned on cash rolls, so an ammo house receives the cash value left
-		// over from the last cash house, or 50.
-		int num2 = 50;
+		int roll = default(int);
+		string reward = "cash";
+		// cashValue is only reassigned on cash rolls, so an ammo house receives the cash value
+		// left over from the last cash house, or 50.
+		int cashValue = 50;
 		HouseScript houseScript = null;
 		for (int i = 0; i < housesPerLevel; i = checked(i + 1))
 		{
 			// Range(int, int) excludes its max, so this picks prefab 1 to 4 evenly.
-			num = UnityEngine.Random.Range(1, 5);
-			if (num == 1)
+			roll = UnityEngine.Random.Range(1, 5);
+			if (roll == 1)
 			{
 				houseType = housePrefab1;
 			}
-			else if (num == 2)
+			else if (roll == 2)
 			{
 				houseType = housePrefab2;
 			}
-			else if (num == 3)
+			else if (roll == 3)
 			{
 				houseType = housePrefab3;
 			}
-			else if (num == 4)
+			else if (roll == 4)
 			{
 				houseType = housePrefab4;
 			}
-			num = UnityEngine.Random.Range(1, 101);
+			roll = UnityEngine.Random.Range(1, 101);
 			// Fewer houses hold cash as level rises. Rolls are 1 to 100, so with housesWithCash 60
 			// at level 10 a house holds cash when the roll is 49 or less.
-			if (num < checked(housesWithCash - level))
+			if (roll < checked(housesWithCash - level))
 			{
-				text = "cash";
+				reward = "cash";
 				// Cash scales linearly with level and with the bonusCash multiplier, then jitters
 				// by plus or minus houseCashRandomRange. For example, baseline 20, scaling 5 and
 				// level 4 give 40, which becomes 36 to 44 at a range of 0.1.
-				num2 = Mathf.RoundToInt((float)checked(houseCashBaseline + level * houseCashScaling) * bonusCash * UnityEngine.Random.Range(1f - houseCashRandomRange, 1f + houseCashRandomRange));
+				cashValue = Mathf.RoundToInt((float)checked(houseCashBaseline + level * houseCashScaling) * bonusCash * UnityEngine.Random.Range(1f - houseCashRandomRange, 1f + houseCashRandomRange));
 			}
 			else
 			{
 				// Range's int upper bound is exclusive, so this picks a weapon slot from 1 to
-				// weaponsOwned; a slot above 5 falls through and keeps the previous reward text.
-				num = UnityEngine.Random.Range(1, checked(weaponsOwned + 1));
-				if (num == 1)
+				// weaponsOwned; a slot above 5 falls through and keeps the previous reward.
+				roll = UnityEngine.Random.Range(1, checked(weaponsOwned + 1));
+				if (roll == 1)
 				{
-					text = "pistolAmmo";
-					num = UnityEngine.Random.Range(1, 26);
-					if (num < level && weaponsOwned > 1)
+					reward = "pistolAmmo";
+					roll = UnityEngine.Random.Range(1, 26);
+					if (roll < level && weaponsOwned > 1)
 					{
 						// Rerolls the pistol result into another owned weapon's ammo once the
 						// level exceeds a 1-in-25 roll. The upper bound excludes weaponsOwned, so
 						// with 3 weapons only 1 or 2 come back.
-						num = UnityEngine.Random.Range(1, weaponsOwned);
-						if (num == 1)
+						roll = UnityEngine.Random.Range(1, weaponsOwned);
+						if (roll == 1)
 						{
-							text = "shottyAmmo";
+							reward = "shottyAmmo";
 						}
-						else if (num == 2)
+						else if (roll == 2)
 						{
-							text = "autoAmmo";
+							reward = "autoAmmo";
 						}
-						else if (num == 3 && weaponsOwned == 5)
+						else if (roll == 3 && weaponsOwned == 5)
 						{
-							text = "sustainedAmmo";
+							reward = "sustainedAmmo";
 						}
-						else if (num == 3)
+						else if (roll == 3)
 						{
-							text = "autoAmmo";
+							reward = "autoAmmo";
 						}
-						else if (num == 4 && weaponsOwned == 5)
+						else if (roll == 4 && weaponsOwned == 5)
 						{
-							text = "sustainedAmmo";
+							reward = "sustainedAmmo";
 						}
 					}
 				}
-				else if (num == 2)
+				else if (roll == 2)
 				{
-					text = "shottyAmmo";
+					reward = "shottyAmmo";
 				}
-				else if (num == 3)
+				else if (roll == 3)
 				{
-					text = "autoAmmo";
+					reward = "autoAmmo";
 				}
-				else if (num == 4)
+				else if (roll == 4)
 				{
-					text = "explosiveAmmo";
+					reward = "explosiveAmmo";
 				}
-				else if (num == 5)
+				else if (roll == 5)
 				{
-					text = "sustainedAmmo";
+					reward = "sustainedAmmo";
 				}
-				num = UnityEngine.Random.Range(1, 101);
+				roll = UnityEngine.Random.Range(1, 101);
 				// Tier chances grow per level and are capped, and bonusAmmoChance raises both the
 				// base and the cap. For example, bonus 0, tier3 chance 5, adjustment 1 and level 4
 				// give a 9% chance, clamped to tier3MaxChance.
-				if (num < Mathf.Clamp((float)checked(bonusAmmoChance + tier3AmmoChance) + (float)level * tier3AdjustmentPerLevel, 0f, tier3MaxChance + bonusAmmoChance))
+				if (roll < Mathf.Clamp((float)checked(bonusAmmoChance + tier3AmmoChance) + (float)level * tier3AdjustmentPerLevel, 0f, tier3MaxChance + bonusAmmoChance))
 				{
 					// The reward string is the ammo kind with a tier digit appended, such as
 					// "autoAmmo2", and HouseScript must recognise exactly these names.
-					text = RuntimeServices.op_Addition(text, "3");
+					reward = reward + "3";
 				}
-				else if (num < Mathf.Clamp((float)checked(bonusAmmoChance + tier2AmmoChance) + (float)level * tier2AdjustmentPerLevel, 0f, tier2MaxChance + bonusAmmoChance))
+				else if (roll < Mathf.Clamp((float)checked(bonusAmmoChance + tier2AmmoChance) + (float)level * tier2AdjustmentPerLevel, 0f, tier2MaxChance + bonusAmmoChance))
 				{
-					text = RuntimeServices.op_Addition(text, "2");
+					reward = reward + "2";
 				}
 				else
 				{
-					text = RuntimeServices.op_Addition(text, "1");
+					reward = reward + "1";
 				}
 			}
 			// The first house is placed relative to the player and each later house relative to
@@ -129,39 +129,39 @@ public partial class Playercontrol : MonoBehaviour
 			// by the vehicle spawn below.
 			masterHouseList[i] = houseSpawn;
 			houseScript = (HouseScript)houseSpawn.gameObject.GetComponent(typeof(HouseScript));
-			houseScript.reward = text;
-			houseScript.cashValue = num2;
+			houseScript.reward = reward;
+			houseScript.cashValue = cashValue;
 			// A survivor needs both a 5% roll and a level above 2.
 			if (UnityEngine.Random.Range(1, 101) <= 5 && level > 2)
 			{
 				houseScript.survivor = true;
 			}
 		}
-		levelStart.position = (levelStart.position = new Vector3(myTransform.position.x, levelStart.position.y, levelStart.position.z));
+		levelStart.position = new Vector3(myTransform.position.x, levelStart.position.y, levelStart.position.z);
 		// The exit sits 10 units past the last house, which relies on housesPerLevel being at
 		// least 1 so that houseSpawn is set.
-		levelEnd.position = (levelEnd.position = new Vector3(houseSpawn.position.x - 10f, levelEnd.position.y, levelEnd.position.z));
-		num = UnityEngine.Random.Range(1, 101);
+		levelEnd.position = new Vector3(houseSpawn.position.x - 10f, levelEnd.position.y, levelEnd.position.z);
+		roll = UnityEngine.Random.Range(1, 101);
 		// godMode always spawns a vehicle. Otherwise the chance grows by 10 per level without a
 		// vehicle and resets to 0 after one spawns, and save() keeps this value.
-		if (num < vehicleSpawnChance || godMode)
+		if (roll < vehicleSpawnChance || godMode)
 		{
 			// The helicopter flag is cleared first so only case 4 leaves it set.
 			helicopter = false;
-			num = UnityEngine.Random.Range(1, 5);
-			if (num == 1)
+			roll = UnityEngine.Random.Range(1, 5);
+			if (roll == 1)
 			{
 				houseSpawn = (Transform)UnityEngine.Object.Instantiate(carPrefab, new Vector3(myTransform.position.x - UnityEngine.Random.Range(5f, 15f), 0f, 0.208958f), Quaternion.identity);
 			}
-			else if (num == 2)
+			else if (roll == 2)
 			{
 				houseSpawn = (Transform)UnityEngine.Object.Instantiate(plowPrefab, new Vector3(myTransform.position.x - UnityEngine.Random.Range(5f, 15f), 0f, 0.3101053f), Quaternion.identity);
 			}
-			else if (num == 3)
+			else if (roll == 3)
 			{
 				houseSpawn = (Transform)UnityEngine.Object.Instantiate(emsPrefab, new Vector3(myTransform.position.x - UnityEngine.Random.Range(5f, 15f), 0f, 0.26f), Quaternion.identity);
 			}
-			else if (num == 4)
+			else if (roll == 4)
 			{
 				helicopter = true;
 				houseSpawn = (Transform)UnityEngine.Object.Instantiate(heliPrefab, new Vector3(myTransform.position.x - UnityEngine.Random.Range(5f, 15f), 0f, 0.2973014f), Quaternion.identity);
@@ -185,15 +185,15 @@ public partial class Playercontrol : MonoBehaviour
 		houseScript = (HouseScript)houseSpawn.gameObject.GetComponent(typeof(HouseScript));
 		houseScript.reward = "cash";
 		houseScript.cashValue = 35;
-		levelStart.position = (levelStart.position = new Vector3(myTransform.position.x + 10f, levelStart.position.y, levelStart.position.z));
+		levelStart.position = new Vector3(myTransform.position.x + 10f, levelStart.position.y, levelStart.position.z);
 		// The exit is placed 1000 units away, so the tutorial level does not end by reaching it.
-		levelEnd.position = (levelEnd.position = new Vector3(myTransform.position.x - 1000f, levelEnd.position.y, levelEnd.position.z));
+		levelEnd.position = new Vector3(myTransform.position.x - 1000f, levelEnd.position.y, levelEnd.position.z);
 	}
 
 	public virtual void generateStore()
 	{
-		levelEnd.position = (levelEnd.position = new Vector3(myTransform.position.x - 11f, levelEnd.position.y, levelEnd.position.z));
-		levelStart.position = (levelStart.position = new Vector3(myTransform.position.x + 3.5f, levelStart.position.y, levelStart.position.z));
+		levelEnd.position = new Vector3(myTransform.position.x - 11f, levelEnd.position.y, levelEnd.position.z);
+		levelStart.position = new Vector3(myTransform.position.x + 3.5f, levelStart.position.y, levelStart.position.z);
 		store.position = new Vector3(myTransform.position.x - 5f, 0.1075f, -1.4f);
 		updateStore();
 	}
@@ -202,67 +202,65 @@ public partial class Playercontrol : MonoBehaviour
 	{
 		// Every store icon is hidden at y = -4 first, then only the one buyable tier per slot is
 		// raised to y = 0.
-		GameObject[] array = GameObject.FindGameObjectsWithTag("storeIcon");
-		int num = 0;
-		GameObject[] array2 = array;
-		for (int length = array2.Length; num < length; num = checked(num + 1))
+		GameObject[] storeIcons = GameObject.FindGameObjectsWithTag("storeIcon");
+		for (int i = 0; i < storeIcons.Length; i = checked(i + 1))
 		{
-			array2[num].transform.localPosition = (array2[num].transform.localPosition = new Vector3(array2[num].transform.localPosition.x, -4f, array2[num].transform.localPosition.z));
+			storeIcons[i].transform.localPosition = new Vector3(storeIcons[i].transform.localPosition.x, -4f, storeIcons[i].transform.localPosition.z);
 		}
-		Transform transform = null;
+		Transform icon = null;
 		if (pistolTier < 3)
 		{
 			// Pistol icon names use the current tier directly, while the other weapons use tier +
 			// 1. At tier 3 icon 12 stays up as an ammo refill.
-			transform = store.Find(RuntimeServices.op_Addition("ROOT/slot1Anim/slot1", pistolTier));
-			transform.localPosition = (transform.localPosition = new Vector3(transform.localPosition.x, 0f, transform.localPosition.z));
+			icon = store.Find("ROOT/slot1Anim/slot1" + pistolTier);
+			icon.localPosition = new Vector3(icon.localPosition.x, 0f, icon.localPosition.z);
 		}
 		else if (pistolTier == 3)
 		{
-			transform = store.Find("ROOT/slot1Anim/slot12");
-			transform.localPosition = (transform.localPosition = new Vector3(transform.localPosition.x, 0f, transform.localPosition.z));
+			icon = store.Find("ROOT/slot1Anim/slot12");
+			icon.localPosition = new Vector3(icon.localPosition.x, 0f, icon.localPosition.z);
 		}
 		if (meleeTier == 1)
 		{
-			transform = store.Find("storeAddendum/ROOT/slot7Anim/slot71");
-			transform.localPosition = (transform.localPosition = new Vector3(transform.localPosition.x, 0f, transform.localPosition.z));
+			icon = store.Find("storeAddendum/ROOT/slot7Anim/slot71");
+			icon.localPosition = new Vector3(icon.localPosition.x, 0f, icon.localPosition.z);
 		}
 		else if (meleeTier == 2)
 		{
-			transform = store.Find("storeAddendum/ROOT/slot7Anim/slot72");
-			transform.localPosition = (transform.localPosition = new Vector3(transform.localPosition.x, 0f, transform.localPosition.z));
+			icon = store.Find("storeAddendum/ROOT/slot7Anim/slot72");
+			icon.localPosition = new Vector3(icon.localPosition.x, 0f, icon.localPosition.z);
 		}
 		if (shotgunTier < 3)
 		{
 			// Icon index is tier + 1, so tier 0 shows the purchase icon slot21, and at tier 3 icon
 			// 23 stays up for ammo.
-			transform = store.Find(RuntimeServices.op_Addition("ROOT/slot2Anim/slot2", checked(shotgunTier + 1)));
-			transform.localPosition = (transform.localPosition = new Vector3(transform.localPosition.x, 0f, transform.localPosition.z));
+			icon = store.Find("ROOT/slot2Anim/slot2" + checked(shotgunTier + 1));
+			icon.localPosition = new Vector3(icon.localPosition.x, 0f, icon.localPosition.z);
 		}
 		else if (shotgunTier == 3)
 		{
-			transform = store.Find("ROOT/slot2Anim/slot23");
-			transform.localPosition = (transform.localPosition = new Vector3(transform.localPosition.x, 0f, transform.localPosition.z));
+			icon = store.Find("ROOT/slot2Anim/slot23");
+			icon.localPosition = new Vector3(icon.localPosition.x, 0f, icon.localPosition.z);
 		}
 		if (automaticTier < 3 && weaponsOwned >= 2)
 		{
-			transform = store.Find(RuntimeServices.op_Addition("ROOT/slot3Anim/slot3", checked(automaticTier + 1)));
-			transform.localPosition = (transform.localPosition = new Vector3(transform.localPosition.x, 0f, transform.localPosition.z));
+			icon = store.Find("ROOT/slot3Anim/slot3" + checked(automaticTier + 1));
+			icon.localPosition = new Vector3(icon.localPosition.x, 0f, icon.localPosition.z);
 		}
 		else if (automaticTier == 3)
 		{
-			transform = store.Find("ROOT/slot3Anim/slot33");
-			transform.localPosition = (transform.localPosition = new Vector3(transform.localPosition.x, 0f, transform.localPosition.z));
+			icon = store.Find("ROOT/slot3Anim/slot33");
+			icon.localPosition = new Vector3(icon.localPosition.x, 0f, icon.localPosition.z);
 		}
 		if (explosiveTier < 3 && weaponsOwned >= 3)
 		{
-			transform = store.Find(RuntimeServices.op_Addition("ROOT/slot4Anim/slot4", checked(explosiveTier + 1)));
-			transform.localPosition = (transform.localPosition = new Vector3(transform.localPosition.x, 0f, transform.localPosition.z));
+			icon = store.Find("ROOT/slot4Anim/slot4" + checked(explosiveTier + 1));
+			icon.localPosition = new Vector3(icon.localPosition.x, 0f, icon.localPosition.z);
 		}
 		else if (explosiveTier == 3)
 		{
-			transform = store.Find("ROOT/slot4Anim/slot43");
-			transform.localPosition = (transform.localPosition = new Vector3(transform.localPosition.x, 0f, transform.localPosition.z));
+			icon = store.Find("ROOT/slot4Anim/slot43");
+			icon.localPosition = new Vector3(icon.localPosition.x, 0f, icon.localPosition.z);
 		}
 		// Skin 7 has a single sustained upgrade: tier 0 shows the purchase icon and tier 1 jumps
 		// straight to the ammo icon slot53.
@@ -270,66 +268,66 @@ public partial class Playercontrol : MonoBehaviour
 		{
 			if (sustainedTier < 3 && weaponsOwned >= 4)
 			{
-				transform = store.Find(RuntimeServices.op_Addition("ROOT/slot5Anim/slot5", checked(sustainedTier + 1)));
-				transform.localPosition = (transform.localPosition = new Vector3(transform.localPosition.x, 0f, transform.localPosition.z));
+				icon = store.Find("ROOT/slot5Anim/slot5" + checked(sustainedTier + 1));
+				icon.localPosition = new Vector3(icon.localPosition.x, 0f, icon.localPosition.z);
 			}
 			else if (sustainedTier == 3)
 			{
-				transform = store.Find("ROOT/slot5Anim/slot53");
-				transform.localPosition = (transform.localPosition = new Vector3(transform.localPosition.x, 0f, transform.localPosition.z));
+				icon = store.Find("ROOT/slot5Anim/slot53");
+				icon.localPosition = new Vector3(icon.localPosition.x, 0f, icon.localPosition.z);
 			}
 		}
 		else if (sustainedTier == 0 && weaponsOwned >= 4)
 		{
-			transform = store.Find("ROOT/slot5Anim/slot51");
-			transform.localPosition = (transform.localPosition = new Vector3(transform.localPosition.x, 0f, transform.localPosition.z));
+			icon = store.Find("ROOT/slot5Anim/slot51");
+			icon.localPosition = new Vector3(icon.localPosition.x, 0f, icon.localPosition.z);
 		}
 		else if (sustainedTier == 1)
 		{
-			transform = store.Find("ROOT/slot5Anim/slot53");
-			transform.localPosition = (transform.localPosition = new Vector3(transform.localPosition.x, 0f, transform.localPosition.z));
+			icon = store.Find("ROOT/slot5Anim/slot53");
+			icon.localPosition = new Vector3(icon.localPosition.x, 0f, icon.localPosition.z);
 		}
 		// The ammo label faces the camera at 0 degrees only once the weapon is maxed, because only
 		// then does the top icon sell ammo; 180 turns it away.
 		if (pistolTier == 3)
 		{
-			ammoText1.eulerAngles = (ammoText1.eulerAngles = new Vector3(ammoText1.eulerAngles.x, 0f, ammoText1.eulerAngles.z));
+			ammoText1.eulerAngles = new Vector3(ammoText1.eulerAngles.x, 0f, ammoText1.eulerAngles.z);
 		}
 		else
 		{
-			ammoText1.eulerAngles = (ammoText1.eulerAngles = new Vector3(ammoText1.eulerAngles.x, 180f, ammoText1.eulerAngles.z));
+			ammoText1.eulerAngles = new Vector3(ammoText1.eulerAngles.x, 180f, ammoText1.eulerAngles.z);
 		}
 		if (shotgunTier == 3)
 		{
-			ammoText2.eulerAngles = (ammoText2.eulerAngles = new Vector3(ammoText2.eulerAngles.x, 0f, ammoText2.eulerAngles.z));
+			ammoText2.eulerAngles = new Vector3(ammoText2.eulerAngles.x, 0f, ammoText2.eulerAngles.z);
 		}
 		else
 		{
-			ammoText2.eulerAngles = (ammoText2.eulerAngles = new Vector3(ammoText2.eulerAngles.x, 180f, ammoText2.eulerAngles.z));
+			ammoText2.eulerAngles = new Vector3(ammoText2.eulerAngles.x, 180f, ammoText2.eulerAngles.z);
 		}
 		if (automaticTier == 3)
 		{
-			ammoText3.eulerAngles = (ammoText3.eulerAngles = new Vector3(ammoText3.eulerAngles.x, 0f, ammoText3.eulerAngles.z));
+			ammoText3.eulerAngles = new Vector3(ammoText3.eulerAngles.x, 0f, ammoText3.eulerAngles.z);
 		}
 		else
 		{
-			ammoText3.eulerAngles = (ammoText3.eulerAngles = new Vector3(ammoText3.eulerAngles.x, 180f, ammoText3.eulerAngles.z));
+			ammoText3.eulerAngles = new Vector3(ammoText3.eulerAngles.x, 180f, ammoText3.eulerAngles.z);
 		}
 		if (explosiveTier == 3)
 		{
-			ammoText4.eulerAngles = (ammoText4.eulerAngles = new Vector3(ammoText4.eulerAngles.x, 0f, ammoText4.eulerAngles.z));
+			ammoText4.eulerAngles = new Vector3(ammoText4.eulerAngles.x, 0f, ammoText4.eulerAngles.z);
 		}
 		else
 		{
-			ammoText4.eulerAngles = (ammoText4.eulerAngles = new Vector3(ammoText4.eulerAngles.x, 180f, ammoText4.eulerAngles.z));
+			ammoText4.eulerAngles = new Vector3(ammoText4.eulerAngles.x, 180f, ammoText4.eulerAngles.z);
 		}
 		if (sustainedTier == 3 || (sustainedTier == 1 && playerSkin == 7))
 		{
-			ammoText5.eulerAngles = (ammoText5.eulerAngles = new Vector3(ammoText5.eulerAngles.x, 0f, ammoText5.eulerAngles.z));
+			ammoText5.eulerAngles = new Vector3(ammoText5.eulerAngles.x, 0f, ammoText5.eulerAngles.z);
 		}
 		else
 		{
-			ammoText5.eulerAngles = (ammoText5.eulerAngles = new Vector3(ammoText5.eulerAngles.x, 180f, ammoText5.eulerAngles.z));
+			ammoText5.eulerAngles = new Vector3(ammoText5.eulerAngles.x, 180f, ammoText5.eulerAngles.z);
 		}
 	}
 
@@ -618,21 +616,19 @@ public partial class Playercontrol : MonoBehaviour
 		save();
 	}
 
-	public virtual void generateExplosion(Vector3 temp, float tempDistance)
+	public virtual void generateExplosion(Vector3 scale, float offset)
 	{
 		// Resetting the timer restarts the effect; texture and alpha return to their first frame.
 		explosionTimer = 0f;
-		explosion.localScale = temp;
+		explosion.localScale = scale;
 		// Both sprites are offset from the player along x and placed at y = 0.
-		explosion.position = (explosion.position = new Vector3(myTransform.position.x + tempDistance, explosion.position.y, explosion.position.z));
-		int y = 0;
-		explosion.position = (explosion.position = new Vector3(explosion.position.x, y, explosion.position.z));
+		explosion.position = new Vector3(myTransform.position.x + offset, explosion.position.y, explosion.position.z);
+		explosion.position = new Vector3(explosion.position.x, 0, explosion.position.z);
 		explosionRenderer.material.mainTexture = explosionTexture1;
-		explosionRenderer.material.color = (explosionRenderer.material.color = new Color(explosionRenderer.material.color.r, explosionRenderer.material.color.g, explosionRenderer.material.color.b, 1f));
-		whiteFlash.position = (whiteFlash.position = new Vector3(myTransform.position.x + tempDistance, whiteFlash.position.y, whiteFlash.position.z));
-		int y2 = 0;
-		whiteFlash.position = (whiteFlash.position = new Vector3(whiteFlash.position.x, y2, whiteFlash.position.z));
-		whiteFlashRenderer.material.color = (whiteFlashRenderer.material.color = new Color(whiteFlashRenderer.material.color.r, whiteFlashRenderer.material.color.g, whiteFlashRenderer.material.color.b, 1f));
+		explosionRenderer.material.color = new Color(explosionRenderer.material.color.r, explosionRenderer.material.color.g, explosionRenderer.material.color.b, 1f);
+		whiteFlash.position = new Vector3(myTransform.position.x + offset, whiteFlash.position.y, whiteFlash.position.z);
+		whiteFlash.position = new Vector3(whiteFlash.position.x, 0, whiteFlash.position.z);
+		whiteFlashRenderer.material.color = new Color(whiteFlashRenderer.material.color.r, whiteFlashRenderer.material.color.g, whiteFlashRenderer.material.color.b, 1f);
 	}
 
 	public virtual void deleteAllZombies()
