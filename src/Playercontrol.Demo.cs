@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 public partial class Playercontrol : MonoBehaviour
 {
@@ -10,21 +9,21 @@ public partial class Playercontrol : MonoBehaviour
     /// </summary>
     public virtual IEnumerator demo()
     {
-        return new p(this).GetEnumerator();
+        return new DemoGenerator(this).GetEnumerator();
     }
 
-    internal sealed partial class p : Boo.Lang.GenericGenerator<WaitForSeconds>
+    internal sealed partial class DemoGenerator : Boo.Lang.GenericGenerator<WaitForSeconds>
     {
         internal Playercontrol self_;
 
-        public p(Playercontrol self_)
+        public DemoGenerator(Playercontrol self_)
         {
             this.self_ = self_;
         }
 
         public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator()
         {
-            return new q(self_);
+            return new DemoEnumerator(self_);
         }
 
         /// <summary>
@@ -32,7 +31,7 @@ public partial class Playercontrol : MonoBehaviour
         /// WaitForSeconds. The first argument to Yield is the case that runs once that wait ends.
         /// </summary>
         [Serializable]
-        internal sealed class q : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+        internal sealed class DemoEnumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
         {
             /// <summary>
             /// Holds only the latest balloon. Each new one overwrites it, and each earlier one is
@@ -43,134 +42,70 @@ public partial class Playercontrol : MonoBehaviour
             internal Fadein fadeScript;
 
             /// <summary>
-            /// The Y/Position pairs are scratch copies. localPosition is a Vector3 struct, so it
-            /// has to be copied, edited and assigned back.
+            /// The Position and Scale fields are scratch copies. localPosition is a Vector3 struct,
+            /// so it has to be copied, edited and assigned back.
             /// </summary>
-            internal float rightDownY1;
-
             internal Vector3 rightDownPosition1;
-
-            internal float rightUpY1;
 
             internal Vector3 rightUpPosition1;
 
-            internal float leftDownY1;
-
             internal Vector3 leftDownPosition1;
-
-            internal float rightDownY2;
 
             internal Vector3 rightDownPosition2;
 
-            internal float leftUpY1;
-
             internal Vector3 leftUpPosition1;
-
-            internal float rightUpY2;
 
             internal Vector3 rightUpPosition2;
 
-            internal int zombieFacing;
-
             internal Vector3 zombieScale;
-
-            internal int fireDownY1;
 
             internal Vector3 fireDownPosition1;
 
-            internal int fireUpY1;
-
             internal Vector3 fireUpPosition1;
-
-            internal int fireDownY2;
 
             internal Vector3 fireDownPosition2;
 
-            internal int fireUpY2;
-
             internal Vector3 fireUpPosition2;
-
-            internal int fireDownY3;
 
             internal Vector3 fireDownPosition3;
 
-            internal int fireUpY3;
-
             internal Vector3 fireUpPosition3;
-
-            internal int fireDownY4;
 
             internal Vector3 fireDownPosition4;
 
-            internal int fireUpY4;
-
             internal Vector3 fireUpPosition4;
-
-            internal int fireDownY5;
 
             internal Vector3 fireDownPosition5;
 
-            internal int fireUpY5;
-
             internal Vector3 fireUpPosition5;
-
-            internal int fireDownY6;
 
             internal Vector3 fireDownPosition6;
 
-            internal int fireUpY6;
-
             internal Vector3 fireUpPosition6;
-
-            internal int fireDownY7;
 
             internal Vector3 fireDownPosition7;
 
-            internal int fireUpY7;
-
             internal Vector3 fireUpPosition7;
-
-            internal int fireDownY8;
 
             internal Vector3 fireDownPosition8;
 
-            internal int fireUpY8;
-
             internal Vector3 fireUpPosition8;
-
-            internal int meleeDownY;
 
             internal Vector3 meleeDownPosition;
 
-            internal int meleeUpY;
-
             internal Vector3 meleeUpPosition;
-
-            internal float rightDownY3;
 
             internal Vector3 rightDownPosition3;
 
-            internal float rightUpY3;
-
             internal Vector3 rightUpPosition3;
-
-            internal int facingLeft;
 
             internal Vector3 facingLeftScale;
 
-            internal int facingRight;
-
             internal Vector3 facingRightScale;
-
-            internal int exitFacing;
 
             internal Vector3 exitScale;
 
-            internal float rightDownY4;
-
             internal Vector3 rightDownPosition4;
-
-            internal float rightUpY4;
 
             internal Vector3 rightUpPosition4;
 
@@ -179,7 +114,7 @@ public partial class Playercontrol : MonoBehaviour
             /// </summary>
             internal Playercontrol self;
 
-            public q(Playercontrol self_)
+            public DemoEnumerator(Playercontrol self_)
             {
                 self = self_;
             }
@@ -219,9 +154,8 @@ public partial class Playercontrol : MonoBehaviour
                         // Each press sets the input flag and sinks the graphic to y -0.07. Each
                         // release puts it back at -4.37, so the picture always matches the
                         // simulated input.
-                        rightDownY1 = -0.07f;
                         rightDownPosition1 = self.rightButtonGraphic.localPosition;
-                        rightDownPosition1.y = rightDownY1;
+                        rightDownPosition1.y = -0.07f;
                         self.rightButtonGraphic.localPosition = rightDownPosition1;
                         return Yield(6, new WaitForSeconds(0.7f));
                     case 6:
@@ -229,32 +163,27 @@ public partial class Playercontrol : MonoBehaviour
                         // Right is released and left pressed in the same step, so both are never
                         // held at once.
                         self.leftButton = 1;
-                        rightUpY1 = -4.37f;
                         rightUpPosition1 = self.rightButtonGraphic.localPosition;
-                        rightUpPosition1.y = rightUpY1;
+                        rightUpPosition1.y = -4.37f;
                         self.rightButtonGraphic.localPosition = rightUpPosition1;
-                        leftDownY1 = -0.07f;
                         leftDownPosition1 = self.leftButtonGraphic.localPosition;
-                        leftDownPosition1.y = leftDownY1;
+                        leftDownPosition1.y = -0.07f;
                         self.leftButtonGraphic.localPosition = leftDownPosition1;
                         return Yield(7, new WaitForSeconds(1f));
                     case 7:
                         self.rightButton = 1;
                         self.leftButton = 0;
-                        rightDownY2 = -0.07f;
                         rightDownPosition2 = self.rightButtonGraphic.localPosition;
-                        rightDownPosition2.y = rightDownY2;
+                        rightDownPosition2.y = -0.07f;
                         self.rightButtonGraphic.localPosition = rightDownPosition2;
-                        leftUpY1 = -4.37f;
                         leftUpPosition1 = self.leftButtonGraphic.localPosition;
-                        leftUpPosition1.y = leftUpY1;
+                        leftUpPosition1.y = -4.37f;
                         self.leftButtonGraphic.localPosition = leftUpPosition1;
                         return Yield(8, new WaitForSeconds(0.8f));
                     case 8:
                         self.rightButton = 0;
-                        rightUpY2 = -4.37f;
                         rightUpPosition2 = self.rightButtonGraphic.localPosition;
-                        rightUpPosition2.y = rightUpY2;
+                        rightUpPosition2.y = -4.37f;
                         self.rightButtonGraphic.localPosition = rightUpPosition2;
                         return Yield(9, new WaitForSeconds(0.6f));
                     case 9:
@@ -272,14 +201,13 @@ public partial class Playercontrol : MonoBehaviour
                         }
                         return Yield(10, new WaitForSeconds(3.5f));
                     case 10:
-                        ((Behaviour)self.zombieScripts[0]).enabled = true;
+                        self.zombieScripts[0].enabled = true;
                         // Puts it 2.5 units left of the player and 0.17 further along z.
                         self.zombiePen[0].position = self.myTransform.position + new Vector3(-2.5f, -0.015f, 0.17f);
-                        zombieFacing = -1;
                         zombieScale = self.zombiePen[0].localScale;
                         // Sets scale.x to exactly -1 rather than negating it, so any other x
                         // magnitude is lost.
-                        zombieScale.x = zombieFacing;
+                        zombieScale.x = -1;
                         self.zombiePen[0].localScale = zombieScale;
                         self.zombieAnims[0].Play("emerge");
                         self.zombieScripts[0].underground = true;
@@ -300,114 +228,98 @@ public partial class Playercontrol : MonoBehaviour
                         // A burst of eight fire taps. Each is 0.11 s down and 0.11 s up, with the
                         // graphic moving between y 0 and -4.
                         self.fireButton = 1;
-                        fireDownY1 = 0;
                         fireDownPosition1 = self.redButtonGraphic.localPosition;
-                        fireDownPosition1.y = fireDownY1;
+                        fireDownPosition1.y = 0;
                         self.redButtonGraphic.localPosition = fireDownPosition1;
                         return Yield(12, new WaitForSeconds(0.11f));
                     case 12:
                         self.fireButton = 0;
-                        fireUpY1 = -4;
                         fireUpPosition1 = self.redButtonGraphic.localPosition;
-                        fireUpPosition1.y = fireUpY1;
+                        fireUpPosition1.y = -4;
                         self.redButtonGraphic.localPosition = fireUpPosition1;
                         return Yield(13, new WaitForSeconds(0.11f));
                     case 13:
                         self.fireButton = 1;
-                        fireDownY2 = 0;
                         fireDownPosition2 = self.redButtonGraphic.localPosition;
-                        fireDownPosition2.y = fireDownY2;
+                        fireDownPosition2.y = 0;
                         self.redButtonGraphic.localPosition = fireDownPosition2;
                         return Yield(14, new WaitForSeconds(0.11f));
                     case 14:
                         self.fireButton = 0;
-                        fireUpY2 = -4;
                         fireUpPosition2 = self.redButtonGraphic.localPosition;
-                        fireUpPosition2.y = fireUpY2;
+                        fireUpPosition2.y = -4;
                         self.redButtonGraphic.localPosition = fireUpPosition2;
                         return Yield(15, new WaitForSeconds(0.11f));
                     case 15:
                         self.fireButton = 1;
-                        fireDownY3 = 0;
                         fireDownPosition3 = self.redButtonGraphic.localPosition;
-                        fireDownPosition3.y = fireDownY3;
+                        fireDownPosition3.y = 0;
                         self.redButtonGraphic.localPosition = fireDownPosition3;
                         return Yield(16, new WaitForSeconds(0.11f));
                     case 16:
                         self.fireButton = 0;
-                        fireUpY3 = -4;
                         fireUpPosition3 = self.redButtonGraphic.localPosition;
-                        fireUpPosition3.y = fireUpY3;
+                        fireUpPosition3.y = -4;
                         self.redButtonGraphic.localPosition = fireUpPosition3;
                         return Yield(17, new WaitForSeconds(0.11f));
                     case 17:
                         self.fireButton = 1;
-                        fireDownY4 = 0;
                         fireDownPosition4 = self.redButtonGraphic.localPosition;
-                        fireDownPosition4.y = fireDownY4;
+                        fireDownPosition4.y = 0;
                         self.redButtonGraphic.localPosition = fireDownPosition4;
                         return Yield(18, new WaitForSeconds(0.11f));
                     case 18:
                         self.fireButton = 0;
-                        fireUpY4 = -4;
                         fireUpPosition4 = self.redButtonGraphic.localPosition;
-                        fireUpPosition4.y = fireUpY4;
+                        fireUpPosition4.y = -4;
                         self.redButtonGraphic.localPosition = fireUpPosition4;
                         return Yield(19, new WaitForSeconds(0.11f));
                     case 19:
                         self.fireButton = 1;
-                        fireDownY5 = 0;
                         fireDownPosition5 = self.redButtonGraphic.localPosition;
-                        fireDownPosition5.y = fireDownY5;
+                        fireDownPosition5.y = 0;
                         self.redButtonGraphic.localPosition = fireDownPosition5;
                         return Yield(20, new WaitForSeconds(0.11f));
                     case 20:
                         self.fireButton = 0;
-                        fireUpY5 = -4;
                         fireUpPosition5 = self.redButtonGraphic.localPosition;
-                        fireUpPosition5.y = fireUpY5;
+                        fireUpPosition5.y = -4;
                         self.redButtonGraphic.localPosition = fireUpPosition5;
                         return Yield(21, new WaitForSeconds(0.11f));
                     case 21:
                         self.fireButton = 1;
-                        fireDownY6 = 0;
                         fireDownPosition6 = self.redButtonGraphic.localPosition;
-                        fireDownPosition6.y = fireDownY6;
+                        fireDownPosition6.y = 0;
                         self.redButtonGraphic.localPosition = fireDownPosition6;
                         return Yield(22, new WaitForSeconds(0.11f));
                     case 22:
                         self.fireButton = 0;
-                        fireUpY6 = -4;
                         fireUpPosition6 = self.redButtonGraphic.localPosition;
-                        fireUpPosition6.y = fireUpY6;
+                        fireUpPosition6.y = -4;
                         self.redButtonGraphic.localPosition = fireUpPosition6;
                         return Yield(23, new WaitForSeconds(0.11f));
                     case 23:
                         self.fireButton = 1;
-                        fireDownY7 = 0;
                         fireDownPosition7 = self.redButtonGraphic.localPosition;
-                        fireDownPosition7.y = fireDownY7;
+                        fireDownPosition7.y = 0;
                         self.redButtonGraphic.localPosition = fireDownPosition7;
                         return Yield(24, new WaitForSeconds(0.11f));
                     case 24:
                         self.fireButton = 0;
-                        fireUpY7 = -4;
                         fireUpPosition7 = self.redButtonGraphic.localPosition;
-                        fireUpPosition7.y = fireUpY7;
+                        fireUpPosition7.y = -4;
                         self.redButtonGraphic.localPosition = fireUpPosition7;
                         return Yield(46, new WaitForSeconds(0.11f));
                     case 46:
                         self.fireButton = 1;
-                        fireDownY8 = 0;
                         fireDownPosition8 = self.redButtonGraphic.localPosition;
-                        fireDownPosition8.y = fireDownY8;
+                        fireDownPosition8.y = 0;
                         self.redButtonGraphic.localPosition = fireDownPosition8;
                         return Yield(25, new WaitForSeconds(0.11f));
                     case 25:
                         self.fireButton = 0;
-                        fireUpY8 = -4;
                         fireUpPosition8 = self.redButtonGraphic.localPosition;
-                        fireUpPosition8.y = fireUpY8;
+                        fireUpPosition8.y = -4;
                         self.redButtonGraphic.localPosition = fireUpPosition8;
                         return Yield(26, new WaitForSeconds(0.6f));
                     case 26:
@@ -428,31 +340,27 @@ public partial class Playercontrol : MonoBehaviour
                         // Melee is held for 0.75 s and then released for 0.75 s. The green graphic
                         // moves between y 0 and -3.
                         self.meleeButton = 1;
-                        meleeDownY = 0;
                         meleeDownPosition = self.greenButtonGraphic.localPosition;
-                        meleeDownPosition.y = meleeDownY;
+                        meleeDownPosition.y = 0;
                         self.greenButtonGraphic.localPosition = meleeDownPosition;
                         return Yield(28, new WaitForSeconds(0.75f));
                     case 28:
                         self.meleeButton = 0;
-                        meleeUpY = -3;
                         meleeUpPosition = self.greenButtonGraphic.localPosition;
-                        meleeUpPosition.y = meleeUpY;
+                        meleeUpPosition.y = -3;
                         self.greenButtonGraphic.localPosition = meleeUpPosition;
                         return Yield(29, new WaitForSeconds(0.75f));
                     case 29:
                         self.rightButton = 1;
-                        rightDownY3 = -0.07f;
                         rightDownPosition3 = self.rightButtonGraphic.localPosition;
-                        rightDownPosition3.y = rightDownY3;
+                        rightDownPosition3.y = -0.07f;
                         self.rightButtonGraphic.localPosition = rightDownPosition3;
                         // Right is held for 2.1 s, the longest walk in the script.
                         return Yield(30, new WaitForSeconds(2.1f));
                     case 30:
                         self.rightButton = 0;
-                        rightUpY3 = -4.37f;
                         rightUpPosition3 = self.rightButtonGraphic.localPosition;
-                        rightUpPosition3.y = rightUpY3;
+                        rightUpPosition3.y = -4.37f;
                         self.rightButtonGraphic.localPosition = rightUpPosition3;
                         return Yield(31, new WaitForSeconds(0.5f));
                     case 31:
@@ -473,21 +381,19 @@ public partial class Playercontrol : MonoBehaviour
                         self.houseTimer = 0;
                         // The clip name is "enter" joined with animset. For example, an animset of
                         // 2 plays "enter2".
-                        self.myAnimation.Play(RuntimeServices.op_Addition("enter", fa_animset()));
+                        self.myAnimation.Play("enter" + self.animset);
                         // scale.x becomes -1 when the door's x is greater than the player's, and 1
                         // otherwise.
                         if (self.door.position.x > self.myTransform.position.x)
                         {
-                            facingLeft = -1;
                             facingLeftScale = self.myTransform.localScale;
-                            facingLeftScale.x = facingLeft;
+                            facingLeftScale.x = -1;
                             self.myTransform.localScale = facingLeftScale;
                         }
                         else
                         {
-                            facingRight = 1;
                             facingRightScale = self.myTransform.localScale;
-                            facingRightScale.x = facingRight;
+                            facingRightScale.x = 1;
                             self.myTransform.localScale = facingRightScale;
                         }
                         // The script stays inside for 3.5 s before the next balloon.
@@ -505,27 +411,24 @@ public partial class Playercontrol : MonoBehaviour
                         self.door1Sound.Play();
                         self.myRenderer.enabled = true;
                         // Always leaves with scale.x at 1, whatever way it faced on entering.
-                        exitFacing = 1;
                         exitScale = self.myTransform.localScale;
-                        exitScale.x = exitFacing;
+                        exitScale.x = 1;
                         self.myTransform.localScale = exitScale;
                         // The enter state is enabled and rewound before Play, so the clip starts
                         // from its first frame.
                         self.enterAnim.enabled = true;
                         self.enterAnim.normalizedTime = 0;
-                        self.myAnimation.Play(RuntimeServices.op_Addition("enter", fa_animset()));
+                        self.myAnimation.Play("enter" + self.animset);
                         // The player walks right out of the door for 1 s.
                         self.rightButton = 1;
-                        rightDownY4 = -0.07f;
                         rightDownPosition4 = self.rightButtonGraphic.localPosition;
-                        rightDownPosition4.y = rightDownY4;
+                        rightDownPosition4.y = -0.07f;
                         self.rightButtonGraphic.localPosition = rightDownPosition4;
                         return Yield(35, new WaitForSeconds(1f));
                     case 35:
                         self.rightButton = 0;
-                        rightUpY4 = -4.37f;
                         rightUpPosition4 = self.rightButtonGraphic.localPosition;
-                        rightUpPosition4.y = rightUpY4;
+                        rightUpPosition4.y = -4.37f;
                         self.rightButtonGraphic.localPosition = rightUpPosition4;
                         return Yield(36, new WaitForSeconds(0.4f));
                     case 36:
@@ -584,14 +487,6 @@ public partial class Playercontrol : MonoBehaviour
                     default:
                         return false;
                 }
-            }
-
-            /// <summary>
-            /// Returns animset as an object so it can be joined to "enter" with RuntimeServices.
-            /// </summary>
-            private object fa_animset()
-            {
-                return self.animset;
             }
         }
     }

@@ -1,6 +1,5 @@
 // Small working replacement for the pieces of the Boo runtime (Boo.Lang) that the decompiled
-// scripts call: the generator base classes the UnityScript compiler lays coroutines out on, and
-// RuntimeServices.op_Addition.
+// scripts call: the generator base classes the UnityScript compiler lays coroutines out on.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -35,14 +34,5 @@ namespace Boo.Lang
         }
 
         protected bool YieldDefault(int state) => Yield(state, default(T));
-    }
-}
-
-namespace Boo.Lang.Runtime
-{
-    public static class RuntimeServices
-    {
-        /// <summary>A string joined with a value's text.</summary>
-        public static string op_Addition(string lhs, object rhs) => lhs + rhs;
     }
 }
