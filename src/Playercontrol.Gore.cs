@@ -22,24 +22,24 @@ public partial class Playercontrol : MonoBehaviour
             zombieDeath2Sound.Play();
         }
         Transform t = null;
+        Vector3 angles;
         // Transform.Find returns null when no child has that name, so the next line would throw.
         // The depot must hold children named "brains1" through "brains5" to match the wrap below.
         t = shellCasingDepot.Find("brains" + whichBrain);
         // Jitters the spawn point by up to 0.1 on x and y so stacked pieces don't overlap exactly.
         // z is left at the hit point's depth.
         t.position = whatPosition + new Vector3(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), 0f);
-        float timeSample = 0f;
+        float scale = 0f;
         int y = 0;
-        float angle1 = UnityEngine.Random.Range(0f, 360f);
         // Only the z angle is replaced, so the piece spins in the screen plane and keeps its x and
         // y tilt.
-        Vector3 vector = t.localEulerAngles;
-        vector.z = angle1;
-        t.localEulerAngles = vector;
-        timeSample = UnityEngine.Random.Range(1.3f, 1.8f);
-        // The scale is uniform on all three axes. For example, a sample of 1.5 gives (1.5, 1.5,
+        angles = t.localEulerAngles;
+        angles.z = UnityEngine.Random.Range(0f, 360f);
+        t.localEulerAngles = angles;
+        scale = UnityEngine.Random.Range(1.3f, 1.8f);
+        // The scale is uniform on all three axes. For example, a scale of 1.5 gives (1.5, 1.5,
         // 1.5).
-        t.localScale = new Vector3(timeSample, timeSample, timeSample);
+        t.localScale = new Vector3(scale, scale, scale);
         // The pool index cycles 1..5 and is a field, so it carries across calls and across the
         // other gore methods. A sixth brain in quick succession reuses brains1 even if it is still
         // flying. It is moved and pushed again, so the stacks can hold the same transform twice.
@@ -57,12 +57,11 @@ public partial class Playercontrol : MonoBehaviour
         shellsMaterial.Push(2);
         t = shellCasingDepot.Find("spleen" + whichSpleen);
         t.position = whatPosition + new Vector3(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), 0f);
-        float angle1_0 = UnityEngine.Random.Range(0f, 360f);
-        Vector3 vector3 = t.localEulerAngles;
-        vector3.z = angle1_0;
-        t.localEulerAngles = vector3;
-        timeSample = UnityEngine.Random.Range(1.1f, 1.5f);
-        t.localScale = new Vector3(timeSample, timeSample, timeSample);
+        angles = t.localEulerAngles;
+        angles.z = UnityEngine.Random.Range(0f, 360f);
+        t.localEulerAngles = angles;
+        scale = UnityEngine.Random.Range(1.1f, 1.5f);
+        t.localScale = new Vector3(scale, scale, scale);
         whichSpleen = whichSpleen + 1;
         if (whichSpleen > 5)
         {
@@ -80,12 +79,11 @@ public partial class Playercontrol : MonoBehaviour
         // moving the same one twice.
         t = shellCasingDepot.Find("spleen" + whichSpleen);
         t.position = whatPosition + new Vector3(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), 0f);
-        float angle1_2 = UnityEngine.Random.Range(0f, 360f);
-        Vector3 vector5 = t.localEulerAngles;
-        vector5.z = angle1_2;
-        t.localEulerAngles = vector5;
-        timeSample = UnityEngine.Random.Range(1.1f, 1.5f);
-        t.localScale = new Vector3(timeSample, timeSample, timeSample);
+        angles = t.localEulerAngles;
+        angles.z = UnityEngine.Random.Range(0f, 360f);
+        t.localEulerAngles = angles;
+        scale = UnityEngine.Random.Range(1.1f, 1.5f);
+        t.localScale = new Vector3(scale, scale, scale);
         whichSpleen = whichSpleen + 1;
         if (whichSpleen > 5)
         {
@@ -102,12 +100,11 @@ public partial class Playercontrol : MonoBehaviour
         {
             t = shellCasingDepot.Find("blood" + whichBlood);
             t.position = whatPosition + new Vector3(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), 0f);
-            float angle1_4 = UnityEngine.Random.Range(0f, 360f);
-            Vector3 vector6 = t.localEulerAngles;
-            vector6.z = angle1_4;
-            t.localEulerAngles = vector6;
-            timeSample = UnityEngine.Random.Range(0.6f, 1.7f);
-            t.localScale = new Vector3(timeSample, timeSample, timeSample);
+            angles = t.localEulerAngles;
+            angles.z = UnityEngine.Random.Range(0f, 360f);
+            t.localEulerAngles = angles;
+            scale = UnityEngine.Random.Range(0.6f, 1.7f);
+            t.localScale = new Vector3(scale, scale, scale);
             whichBlood = whichBlood + 1;
             // Blood has a pool of 15, wider than the 5 used by the other pieces, because each call
             // takes three or four drops. This holds whether the drops come from here, meleeSplat,
@@ -126,12 +123,11 @@ public partial class Playercontrol : MonoBehaviour
         }
         t = shellCasingDepot.Find("organ" + whichOrgan);
         t.position = whatPosition + new Vector3(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), 0f);
-        float angle1_6 = UnityEngine.Random.Range(0f, 360f);
-        Vector3 vector7 = t.localEulerAngles;
-        vector7.z = angle1_6;
-        t.localEulerAngles = vector7;
-        timeSample = UnityEngine.Random.Range(1f, 1.3f);
-        t.localScale = new Vector3(timeSample, timeSample, timeSample);
+        angles = t.localEulerAngles;
+        angles.z = UnityEngine.Random.Range(0f, 360f);
+        t.localEulerAngles = angles;
+        scale = UnityEngine.Random.Range(1f, 1.3f);
+        t.localScale = new Vector3(scale, scale, scale);
         whichOrgan = whichOrgan + 1;
         if (whichOrgan > 5)
         {
@@ -144,13 +140,12 @@ public partial class Playercontrol : MonoBehaviour
         shellsMaterial.Push(2);
         t = shellCasingDepot.Find("eyeball" + whichEyeball);
         t.position = whatPosition + new Vector3(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), 0f);
-        float angle1_8 = UnityEngine.Random.Range(0f, 360f);
-        Vector3 vector8 = t.localEulerAngles;
-        vector8.z = angle1_8;
-        t.localEulerAngles = vector8;
+        angles = t.localEulerAngles;
+        angles.z = UnityEngine.Random.Range(0f, 360f);
+        t.localEulerAngles = angles;
         // The range has equal bounds, so eyeball scale is always exactly 1.7.
-        timeSample = UnityEngine.Random.Range(1.7f, 1.7f);
-        t.localScale = new Vector3(timeSample, timeSample, timeSample);
+        scale = UnityEngine.Random.Range(1.7f, 1.7f);
+        t.localScale = new Vector3(scale, scale, scale);
         whichEyeball = whichEyeball + 1;
         if (whichEyeball > 5)
         {
@@ -171,18 +166,18 @@ public partial class Playercontrol : MonoBehaviour
     {
         int y = 0;
         Transform t = null;
-        float timeSample = 0f;
+        Vector3 angles;
+        float scale = 0f;
         // Exclusive bound: 1, 2, 3 gives three drops.
         for (y = 1; y < 4; y++)
         {
             t = shellCasingDepot.Find("blood" + whichBlood);
             t.position = whatPosition + new Vector3(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), 0f);
-            float angle1 = UnityEngine.Random.Range(0f, 360f);
-            Vector3 vector = t.localEulerAngles;
-            vector.z = angle1;
-            t.localEulerAngles = vector;
-            timeSample = UnityEngine.Random.Range(0.8f, 1.9f);
-            t.localScale = new Vector3(timeSample, timeSample, timeSample);
+            angles = t.localEulerAngles;
+            angles.z = UnityEngine.Random.Range(0f, 360f);
+            t.localEulerAngles = angles;
+            scale = UnityEngine.Random.Range(0.8f, 1.9f);
+            t.localScale = new Vector3(scale, scale, scale);
             whichBlood = whichBlood + 1;
             if (whichBlood > 15)
             {
@@ -204,18 +199,18 @@ public partial class Playercontrol : MonoBehaviour
     public virtual void goreBomb(Vector3 whatPosition, float whatDirection)
     {
         Transform t = null;
+        Vector3 angles;
         // This relies on the same brains1..brains5 naming as zombieHeadshot, since the pool index
         // is shared.
         t = shellCasingDepot.Find("brains" + whichBrain);
         t.position = whatPosition + new Vector3(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), 0f);
-        float timeSample = 0f;
+        float scale = 0f;
         int y = 0;
-        float angle1 = UnityEngine.Random.Range(0f, 360f);
-        Vector3 vector = t.localEulerAngles;
-        vector.z = angle1;
-        t.localEulerAngles = vector;
-        timeSample = UnityEngine.Random.Range(1.3f, 1.4f);
-        t.localScale = new Vector3(timeSample, timeSample, timeSample);
+        angles = t.localEulerAngles;
+        angles.z = UnityEngine.Random.Range(0f, 360f);
+        t.localEulerAngles = angles;
+        scale = UnityEngine.Random.Range(1.3f, 1.4f);
+        t.localScale = new Vector3(scale, scale, scale);
         whichBrain = whichBrain + 1;
         if (whichBrain > 5)
         {
@@ -228,12 +223,11 @@ public partial class Playercontrol : MonoBehaviour
         shellsMaterial.Push(2);
         t = shellCasingDepot.Find("eyeball" + whichEyeball);
         t.position = whatPosition + new Vector3(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), 0f);
-        float angle1_0 = UnityEngine.Random.Range(0f, 360f);
-        Vector3 vector3 = t.localEulerAngles;
-        vector3.z = angle1_0;
-        t.localEulerAngles = vector3;
-        timeSample = UnityEngine.Random.Range(1.7f, 1.7f);
-        t.localScale = new Vector3(timeSample, timeSample, timeSample);
+        angles = t.localEulerAngles;
+        angles.z = UnityEngine.Random.Range(0f, 360f);
+        t.localEulerAngles = angles;
+        scale = UnityEngine.Random.Range(1.7f, 1.7f);
+        t.localScale = new Vector3(scale, scale, scale);
         whichEyeball = whichEyeball + 1;
         if (whichEyeball > 5)
         {
@@ -246,12 +240,11 @@ public partial class Playercontrol : MonoBehaviour
         shellsMaterial.Push(2);
         t = shellCasingDepot.Find("spleen" + whichSpleen);
         t.position = whatPosition + new Vector3(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), 0f);
-        float angle1_2 = UnityEngine.Random.Range(0f, 360f);
-        Vector3 vector5 = t.localEulerAngles;
-        vector5.z = angle1_2;
-        t.localEulerAngles = vector5;
-        timeSample = UnityEngine.Random.Range(1.1f, 1.5f);
-        t.localScale = new Vector3(timeSample, timeSample, timeSample);
+        angles = t.localEulerAngles;
+        angles.z = UnityEngine.Random.Range(0f, 360f);
+        t.localEulerAngles = angles;
+        scale = UnityEngine.Random.Range(1.1f, 1.5f);
+        t.localScale = new Vector3(scale, scale, scale);
         whichSpleen = whichSpleen + 1;
         if (whichSpleen > 5)
         {
@@ -264,12 +257,11 @@ public partial class Playercontrol : MonoBehaviour
         shellsMaterial.Push(5);
         t = shellCasingDepot.Find("spleen" + whichSpleen);
         t.position = whatPosition + new Vector3(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), 0f);
-        float angle1_4 = UnityEngine.Random.Range(0f, 360f);
-        Vector3 vector6 = t.localEulerAngles;
-        vector6.z = angle1_4;
-        t.localEulerAngles = vector6;
-        timeSample = UnityEngine.Random.Range(1.1f, 1.4f);
-        t.localScale = new Vector3(timeSample, timeSample, timeSample);
+        angles = t.localEulerAngles;
+        angles.z = UnityEngine.Random.Range(0f, 360f);
+        t.localEulerAngles = angles;
+        scale = UnityEngine.Random.Range(1.1f, 1.4f);
+        t.localScale = new Vector3(scale, scale, scale);
         whichSpleen = whichSpleen + 1;
         if (whichSpleen > 5)
         {
@@ -284,12 +276,11 @@ public partial class Playercontrol : MonoBehaviour
         {
             t = shellCasingDepot.Find("blood" + whichBlood);
             t.position = whatPosition + new Vector3(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), 0f);
-            float angle1_6 = UnityEngine.Random.Range(0f, 360f);
-            Vector3 vector7 = t.localEulerAngles;
-            vector7.z = angle1_6;
-            t.localEulerAngles = vector7;
-            timeSample = UnityEngine.Random.Range(0.8f, 1.9f);
-            t.localScale = new Vector3(timeSample, timeSample, timeSample);
+            angles = t.localEulerAngles;
+            angles.z = UnityEngine.Random.Range(0f, 360f);
+            t.localEulerAngles = angles;
+            scale = UnityEngine.Random.Range(0.8f, 1.9f);
+            t.localScale = new Vector3(scale, scale, scale);
             whichBlood = whichBlood + 1;
             if (whichBlood > 15)
             {
@@ -307,12 +298,11 @@ public partial class Playercontrol : MonoBehaviour
         {
             t = shellCasingDepot.Find("organ" + whichOrgan);
             t.position = whatPosition + new Vector3(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), 0f);
-            float angle1_8 = UnityEngine.Random.Range(0f, 360f);
-            Vector3 vector8 = t.localEulerAngles;
-            vector8.z = angle1_8;
-            t.localEulerAngles = vector8;
-            timeSample = UnityEngine.Random.Range(1.4f, 1.9f);
-            t.localScale = new Vector3(timeSample, timeSample, timeSample);
+            angles = t.localEulerAngles;
+            angles.z = UnityEngine.Random.Range(0f, 360f);
+            t.localEulerAngles = angles;
+            scale = UnityEngine.Random.Range(1.4f, 1.9f);
+            t.localScale = new Vector3(scale, scale, scale);
             whichOrgan = whichOrgan + 1;
             if (whichOrgan > 5)
             {
@@ -330,12 +320,11 @@ public partial class Playercontrol : MonoBehaviour
             // The limb pool also cycles 1..5, so the depot needs "limb1" through "limb5".
             t = shellCasingDepot.Find("limb" + whichLimb);
             t.position = whatPosition + new Vector3(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), 0f);
-            float angle1_10 = UnityEngine.Random.Range(0f, 360f);
-            Vector3 vector9 = t.localEulerAngles;
-            vector9.z = angle1_10;
-            t.localEulerAngles = vector9;
-            timeSample = UnityEngine.Random.Range(1f, 1.3f);
-            t.localScale = new Vector3(timeSample, timeSample, timeSample);
+            angles = t.localEulerAngles;
+            angles.z = UnityEngine.Random.Range(0f, 360f);
+            t.localEulerAngles = angles;
+            scale = UnityEngine.Random.Range(1f, 1.3f);
+            t.localScale = new Vector3(scale, scale, scale);
             whichLimb = whichLimb + 1;
             if (whichLimb > 5)
             {
@@ -358,16 +347,16 @@ public partial class Playercontrol : MonoBehaviour
     public virtual void zombieGutshot(Vector3 whatPosition, float whatDirection)
     {
         Transform t = null;
+        Vector3 angles;
         t = shellCasingDepot.Find("brains" + whichBrain);
         t.position = whatPosition + new Vector3(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), 0f);
-        float timeSample = 0f;
+        float scale = 0f;
         int y = 0;
-        float angle1 = UnityEngine.Random.Range(0f, 360f);
-        Vector3 vector = t.localEulerAngles;
-        vector.z = angle1;
-        t.localEulerAngles = vector;
-        timeSample = UnityEngine.Random.Range(1.3f, 1.4f);
-        t.localScale = new Vector3(timeSample, timeSample, timeSample);
+        angles = t.localEulerAngles;
+        angles.z = UnityEngine.Random.Range(0f, 360f);
+        t.localEulerAngles = angles;
+        scale = UnityEngine.Random.Range(1.3f, 1.4f);
+        t.localScale = new Vector3(scale, scale, scale);
         whichBrain = whichBrain + 1;
         if (whichBrain > 5)
         {
@@ -382,12 +371,11 @@ public partial class Playercontrol : MonoBehaviour
         shellsMaterial.Push(2);
         t = shellCasingDepot.Find("spleen" + whichSpleen);
         t.position = whatPosition + new Vector3(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), 0f);
-        float angle1_0 = UnityEngine.Random.Range(0f, 360f);
-        Vector3 vector3 = t.localEulerAngles;
-        vector3.z = angle1_0;
-        t.localEulerAngles = vector3;
-        timeSample = UnityEngine.Random.Range(1.1f, 1.5f);
-        t.localScale = new Vector3(timeSample, timeSample, timeSample);
+        angles = t.localEulerAngles;
+        angles.z = UnityEngine.Random.Range(0f, 360f);
+        t.localEulerAngles = angles;
+        scale = UnityEngine.Random.Range(1.1f, 1.5f);
+        t.localScale = new Vector3(scale, scale, scale);
         whichSpleen = whichSpleen + 1;
         if (whichSpleen > 5)
         {
@@ -400,12 +388,11 @@ public partial class Playercontrol : MonoBehaviour
         shellsMaterial.Push(5);
         t = shellCasingDepot.Find("spleen" + whichSpleen);
         t.position = whatPosition + new Vector3(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), 0f);
-        float angle1_2 = UnityEngine.Random.Range(0f, 360f);
-        Vector3 vector5 = t.localEulerAngles;
-        vector5.z = angle1_2;
-        t.localEulerAngles = vector5;
-        timeSample = UnityEngine.Random.Range(1.1f, 1.4f);
-        t.localScale = new Vector3(timeSample, timeSample, timeSample);
+        angles = t.localEulerAngles;
+        angles.z = UnityEngine.Random.Range(0f, 360f);
+        t.localEulerAngles = angles;
+        scale = UnityEngine.Random.Range(1.1f, 1.4f);
+        t.localScale = new Vector3(scale, scale, scale);
         whichSpleen = whichSpleen + 1;
         if (whichSpleen > 5)
         {
@@ -421,12 +408,11 @@ public partial class Playercontrol : MonoBehaviour
         {
             t = shellCasingDepot.Find("blood" + whichBlood);
             t.position = whatPosition + new Vector3(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), 0f);
-            float angle1_4 = UnityEngine.Random.Range(0f, 360f);
-            Vector3 vector6 = t.localEulerAngles;
-            vector6.z = angle1_4;
-            t.localEulerAngles = vector6;
-            timeSample = UnityEngine.Random.Range(0.8f, 1.9f);
-            t.localScale = new Vector3(timeSample, timeSample, timeSample);
+            angles = t.localEulerAngles;
+            angles.z = UnityEngine.Random.Range(0f, 360f);
+            t.localEulerAngles = angles;
+            scale = UnityEngine.Random.Range(0.8f, 1.9f);
+            t.localScale = new Vector3(scale, scale, scale);
             whichBlood = whichBlood + 1;
             if (whichBlood > 15)
             {
@@ -443,12 +429,11 @@ public partial class Playercontrol : MonoBehaviour
         {
             t = shellCasingDepot.Find("organ" + whichOrgan);
             t.position = whatPosition + new Vector3(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), 0f);
-            float angle1_6 = UnityEngine.Random.Range(0f, 360f);
-            Vector3 vector7 = t.localEulerAngles;
-            vector7.z = angle1_6;
-            t.localEulerAngles = vector7;
-            timeSample = UnityEngine.Random.Range(1.4f, 1.9f);
-            t.localScale = new Vector3(timeSample, timeSample, timeSample);
+            angles = t.localEulerAngles;
+            angles.z = UnityEngine.Random.Range(0f, 360f);
+            t.localEulerAngles = angles;
+            scale = UnityEngine.Random.Range(1.4f, 1.9f);
+            t.localScale = new Vector3(scale, scale, scale);
             whichOrgan = whichOrgan + 1;
             if (whichOrgan > 5)
             {
