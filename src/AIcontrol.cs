@@ -141,8 +141,8 @@ public class AIcontrol : MonoBehaviour
         {
             // Picks a side of the player to stand on. The right-hand offset is halved, so with the
             // defaults the target lies 0.4 to 1.05 ahead or 0.8 to 2.1 behind.
-            int num = UnityEngine.Random.Range(0, 2);
-            if (num == 0)
+            int side = UnityEngine.Random.Range(0, 2);
+            if (side == 0)
             {
                 // The cast to int truncates toward zero, so targets snap to whole units; e.g.
                 // player at 3.7 plus 0.9 gives 4.
@@ -162,28 +162,28 @@ public class AIcontrol : MonoBehaviour
             // distances by this sign to tell front from back.
             if (this.myTransform.localScale.x != -1)
             {
-                Vector3 vector3 = this.myTransform.localScale;
-                vector3.x = -1;
-                this.myTransform.localScale = vector3;
+                Vector3 scale = this.myTransform.localScale;
+                scale.x = -1;
+                this.myTransform.localScale = scale;
             }
-            Vector3 vector31 = this.myTransform.position;
+            Vector3 position = this.myTransform.position;
             // speedMod drops to 0.2 while the hit-reaction animation is enabled, slowing the
             // survivor when struck.
-            vector31.x = this.myTransform.position.x + Time.deltaTime * this.runSpeed * this.speedMod;
-            this.myTransform.position = vector31;
+            position.x = this.myTransform.position.x + Time.deltaTime * this.runSpeed * this.speedMod;
+            this.myTransform.position = position;
             this.myAnimation.CrossFade(this.runString, 0.2f);
         }
         else if (this.myTransform.position.x > this.movementTarget + 0.1f)
         {
             if (this.myTransform.localScale.x != 1)
             {
-                Vector3 vector32 = this.myTransform.localScale;
-                vector32.x = 1;
-                this.myTransform.localScale = vector32;
+                Vector3 scale = this.myTransform.localScale;
+                scale.x = 1;
+                this.myTransform.localScale = scale;
             }
-            Vector3 vector33 = this.myTransform.position;
-            vector33.x = this.myTransform.position.x - Time.deltaTime * this.runSpeed * this.speedMod;
-            this.myTransform.position = vector33;
+            Vector3 position = this.myTransform.position;
+            position.x = this.myTransform.position.x - Time.deltaTime * this.runSpeed * this.speedMod;
+            this.myTransform.position = position;
             this.myAnimation.CrossFade(this.runString, 0.2f);
         }
         else
@@ -245,9 +245,9 @@ public class AIcontrol : MonoBehaviour
                 }
                 if (victim)
                 {
-                    Vector3 vector34 = this.myTransform.localScale;
-                    vector34.x = this.myTransform.localScale.x * -1;
-                    this.myTransform.localScale = vector34;
+                    Vector3 scale = this.myTransform.localScale;
+                    scale.x = this.myTransform.localScale.x * -1;
+                    this.myTransform.localScale = scale;
                     // Setting the target to the current spot holds the survivor in place after
                     // turning.
                     this.movementTarget = (int)this.myTransform.position.x;
@@ -424,15 +424,13 @@ public class AIcontrol : MonoBehaviour
         this.moveDelay = 0;
         // A one-second delay before the first shot after spawning.
         this.shootDelay = 1f;
-        Vector3 vector3 = this.myTransform.position;
-        float single = this.playerTransform.position.x;
-        vector3.x = single;
-        this.myTransform.position = vector3;
+        Vector3 position = this.myTransform.position;
+        position.x = this.playerTransform.position.x;
+        this.myTransform.position = position;
         this.myAnimation.Play("enter" + this.animset);
-        Vector3 vector31 = this.myTransform.position;
-        float single1 = 0.02866f;
-        vector31.y = single1;
-        this.myTransform.position = vector31;
+        position = this.myTransform.position;
+        position.y = 0.02866f;
+        this.myTransform.position = position;
         this.enabled = true;
     }
 
@@ -494,7 +492,7 @@ public class AIcontrol : MonoBehaviour
             this.playerScript.punchSound2.Play();
             this.soundToggler2 = 0;
         }
-        this.health = this.health - Mathf.RoundToInt((float)howMuchDamage);
+        this.health = this.health - Mathf.RoundToInt(howMuchDamage);
         if (this.health > 0)
         {
             this.pingAnim.normalizedTime = 0f;
