@@ -33,10 +33,7 @@ public class BGFixer : MonoBehaviour
                 // ends and the frame freezes.
                 while (this.cameraLens.WorldToViewportPoint(this.edgeFinder.position).x > 0)
                 {
-                    Vector3 vector31 = this.BG.localScale;
-                    Vector3 vector32 = new Vector3(0.03f, 0.03f, 0.03f);
-                    vector31 = vector31 + vector32;
-                    this.BG.localScale = vector31;
+                    this.BG.localScale = this.BG.localScale + new Vector3(0.03f, 0.03f, 0.03f);
                 }
             }
             else
@@ -47,16 +44,12 @@ public class BGFixer : MonoBehaviour
                 }
                 while (this.cameraLens.WorldToViewportPoint(this.edgeFinder.position).x > 0)
                 {
-                    Vector3 vector35 = this.BG.localScale;
-                    Vector3 vector36 = new Vector3(0.03f, 0.03f, 0.03f);
-                    vector35 = vector35 + vector36;
-                    this.BG.localScale = vector35;
-                    Vector3 vector37 = this.BG.position;
+                    this.BG.localScale = this.BG.localScale + new Vector3(0.03f, 0.03f, 0.03f);
+                    Vector3 position = this.BG.position;
                     // The in-game background also sinks 0.01 per step, keeping its placement as it
                     // grows.
-                    float single = vector37.y - 0.01f;
-                    vector37.y = single;
-                    this.BG.position = vector37;
+                    position.y = position.y - 0.01f;
+                    this.BG.position = position;
                 }
             }
         }

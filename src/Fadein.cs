@@ -20,11 +20,10 @@ public class Fadein : MonoBehaviour
         // once transparent.
         if (this.timer > 1 && this.fadeType == "in")
         {
-            Color color1 = this.renderer.material.color;
+            Color color = this.renderer.material.color;
             // timer is not reset while fading out, only when a fade-in finishes.
-            float single2 = this.renderer.material.color.a - 1f * Time.deltaTime;
-            color1.a = single2;
-            this.renderer.material.color = color1;
+            color.a = this.renderer.material.color.a - 1f * Time.deltaTime;
+            this.renderer.material.color = color;
             if (this.renderer.material.color.a <= 0)
             {
                 this.timer = 0;
@@ -33,15 +32,14 @@ public class Fadein : MonoBehaviour
         }
         else if (this.fadeType == "out")
         {
-            Color color2 = this.renderer.material.color;
+            Color color = this.renderer.material.color;
             // Fade-out raises alpha by 0.8 per second, reaching full opacity in 1.25 seconds, then
             // clamps it at 1.
-            float single3 = this.renderer.material.color.a + 0.8f * Time.deltaTime;
-            color2.a = single3;
-            this.renderer.material.color = color2;
+            color.a = this.renderer.material.color.a + 0.8f * Time.deltaTime;
+            this.renderer.material.color = color;
             if (this.renderer.material.color.a >= 1)
             {
-                Color color = this.renderer.material.color;
+                color = this.renderer.material.color;
                 color.a = 1;
                 this.renderer.material.color = color;
             }

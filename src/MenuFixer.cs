@@ -20,14 +20,12 @@ public class MenuFixer : MonoBehaviour
         // the viewport, then removes this component, so it runs only for one frame.
         while ((this.cameraLens.WorldToViewportPoint(this.leftSide.position).x > 0))
         {
-            Vector3 vector3 = this.leftSide.position;
-            float single = vector3.x + 0.01f;
-            vector3.x = single;
-            this.leftSide.position = vector3;
-            Vector3 vector31 = this.rightSide.position;
-            float single1 = vector31.x - 0.01f;
-            vector31.x = single1;
-            this.rightSide.position = vector31;
+            Vector3 leftPosition = this.leftSide.position;
+            leftPosition.x = leftPosition.x + 0.01f;
+            this.leftSide.position = leftPosition;
+            Vector3 rightPosition = this.rightSide.position;
+            rightPosition.x = rightPosition.x - 0.01f;
+            this.rightSide.position = rightPosition;
         }
         UnityEngine.Object.Destroy(this);
     }
