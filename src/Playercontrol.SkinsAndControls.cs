@@ -537,7 +537,7 @@ public partial class Playercontrol : MonoBehaviour
             }
             // A standing shot fires when no direction is held or both are, because both held means
             // no movement. With exactly one held, the running-fire clip is used instead.
-            if ((((fireButton == 1 && leftButton == 0 && rightButton == 0 && fireCooldown <= 0)) || ((fireButton == 1 && leftButton == 1 && rightButton == 1 && fireCooldown <= 0))))
+            if ((fireButton == 1 && leftButton == 0 && rightButton == 0 && fireCooldown <= 0) || (fireButton == 1 && leftButton == 1 && rightButton == 1 && fireCooldown <= 0))
             {
                 if (!(autofire))
                 {
@@ -550,7 +550,7 @@ public partial class Playercontrol : MonoBehaviour
                 myAnimation.Play(("fire" + animset));
                 fireBullet();
             }
-            else if ((((fireButton == 1 && leftButton == 1 && fireCooldown <= 0)) || ((fireButton == 1 && rightButton == 1 && fireCooldown <= 0))))
+            else if ((fireButton == 1 && leftButton == 1 && fireCooldown <= 0) || (fireButton == 1 && rightButton == 1 && fireCooldown <= 0))
             {
                 if (!(autofire))
                 {
@@ -564,7 +564,7 @@ public partial class Playercontrol : MonoBehaviour
         }
         // A swing starts only when neither the melee clip nor the fire clip has advanced from 0,
         // and only outdoors. This stops a new swing from overlapping a shot or another swing.
-        if ((((meleeButton == 1 && meleeAnim.normalizedTime == 0 && fireAnim.normalizedTime == 0 && !(indoors)))))
+        if (meleeButton == 1 && meleeAnim.normalizedTime == 0 && fireAnim.normalizedTime == 0 && !indoors)
         {
             // Setting 2 uses up the press, so holding the button starts just one swing.
             meleeButton = 2;
@@ -622,19 +622,19 @@ public partial class Playercontrol : MonoBehaviour
                 }
             }
         }
-        if (((fireAnim.normalizedTime >= 0.5f)))
+        if (fireAnim.normalizedTime >= 0.5f)
         {
             // After half the clip, the weight falls by 10 per second, so it goes from 1 to 0 in
             // about 0.1 s.
             fireAnim.weight = fireAnim.weight - 10 * Time.deltaTime;
         }
-        if ((((runningfireAnim.normalizedTime >= 0.5f))))
+        if (runningfireAnim.normalizedTime >= 0.5f)
         {
             runningfireAnim.weight = (runningfireAnim.weight - 10 * Time.deltaTime);
         }
         // The swing ends only after the melee clip has run fully at full weight. The current
         // weapon is then re-applied, which replaces the melee texture set on myRenderer.
-        if ((((meleeAnim.normalizedTime >= 1 && meleeAnim.weight == 1))))
+        if (meleeAnim.normalizedTime >= 1 && meleeAnim.weight == 1)
         {
             silentMode = 1;
             weaponSwap(weapon);
@@ -645,7 +645,7 @@ public partial class Playercontrol : MonoBehaviour
         // The sidewalk scrolls and zombies spawn only while the player is alive, no exit sequence
         // is running and demo mode is off. In exit sequence 2 or in demo mode, only the sidewalk
         // keeps scrolling.
-        if (!(((health <= 0 || exitSequence != 0 || demoMode))))
+        if (!(health <= 0 || exitSequence != 0 || demoMode))
         {
             endlessSidewalk();
             spawnZombies();
@@ -653,7 +653,7 @@ public partial class Playercontrol : MonoBehaviour
         }
         else
         {
-            if (((exitSequence == 2 || demoMode == true)))
+            if (exitSequence == 2 || demoMode == true)
             {
                 endlessSidewalk();
             }
@@ -775,7 +775,7 @@ public partial class Playercontrol : MonoBehaviour
         myTransform.localScale = temporaryScale;
         enterAnim.enabled = true;
         enterAnim.normalizedTime = 0f;
-        myAnimation.Play((("enter" + animset)));
+        myAnimation.Play("enter" + animset);
     }
     
     public virtual void fakeTouches()
