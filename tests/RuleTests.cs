@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The rules, branches and error paths the jobs rest on, and the mended faults.</summary>
+/// <summary>The rules, branches and error paths the jobs rest on.</summary>
 public class RuleTests : GameTest
 {
     ZombieScript Standing(float distanceAhead, int health = 100)
