@@ -10,7 +10,7 @@ public partial class Playercontrol : MonoBehaviour
         // and 3.
         var minCondition = Convert.ToInt32((2.4f));
         // Any difficulty other than 1 to 3 leaves every balance field at its previous value.
-        if ((difficulty == 1))
+        if (difficulty == 1)
         {
             minValue = 9;
             valueIncreasePerLevel = 3;
@@ -32,7 +32,7 @@ public partial class Playercontrol : MonoBehaviour
             minHealth = minCondition;
             healthIncreasePerLevel = 2.1f;
         }
-        else if ((difficulty == 2))
+        else if (difficulty == 2)
         {
             minValue = 5;
             valueIncreasePerLevel = 2;
@@ -54,7 +54,7 @@ public partial class Playercontrol : MonoBehaviour
             minHealth = 3;
             healthIncreasePerLevel = 2.2f;
         }
-        else if ((difficulty == 3))
+        else if (difficulty == 3)
         {
             minValue = 5;
             valueIncreasePerLevel = 2;
@@ -82,7 +82,7 @@ public partial class Playercontrol : MonoBehaviour
     {
         // An animset outside 1 to 6 leaves the cached clip references unchanged. The names built
         // from animset in fireController must match these clips.
-        if ((animset == 1))
+        if (animset == 1)
         {
             idleAnim = myAnimation["idle1"];
             runAnim = myAnimation["run1"];
@@ -91,7 +91,7 @@ public partial class Playercontrol : MonoBehaviour
             pingAnim = myAnimation["ping1"];
             enterAnim = myAnimation["enter1"];
         }
-        else if ((animset == 2))
+        else if (animset == 2)
         {
             idleAnim = myAnimation["idle2"];
             runAnim = myAnimation["run2"];
@@ -100,7 +100,7 @@ public partial class Playercontrol : MonoBehaviour
             pingAnim = myAnimation["ping2"];
             enterAnim = myAnimation["enter2"];
         }
-        else if ((animset == 3))
+        else if (animset == 3)
         {
             idleAnim = myAnimation["idle3"];
             runAnim = myAnimation["run3"];
@@ -109,7 +109,7 @@ public partial class Playercontrol : MonoBehaviour
             pingAnim = myAnimation["ping3"];
             enterAnim = myAnimation["enter3"];
         }
-        else if ((animset == 4))
+        else if (animset == 4)
         {
             idleAnim = myAnimation["idle4"];
             runAnim = myAnimation["run4"];
@@ -118,7 +118,7 @@ public partial class Playercontrol : MonoBehaviour
             pingAnim = myAnimation["ping4"];
             enterAnim = myAnimation["enter4"];
         }
-        else if ((animset == 5))
+        else if (animset == 5)
         {
             idleAnim = myAnimation["idle5"];
             runAnim = myAnimation["run5"];
@@ -127,7 +127,7 @@ public partial class Playercontrol : MonoBehaviour
             pingAnim = myAnimation["ping5"];
             enterAnim = myAnimation["enter5"];
         }
-        else if ((animset == 6))
+        else if (animset == 6)
         {
             idleAnim = myAnimation["idle6"];
             runAnim = myAnimation["run6"];
@@ -172,7 +172,7 @@ public partial class Playercontrol : MonoBehaviour
             // Run clip speeds follow runSpeed relative to the 1.8 base: 2.4 gives 1.3, 2 gives
             // 1.14 and 1.6 gives 0.9. The guard rewrites the clips only when the run speed
             // actually changes.
-            if ((runSpeed != 1.8f))
+            if (runSpeed != 1.8f)
             {
                 runSpeed = 1.8f;
                 myAnimation["run1"].speed = 1f;
@@ -185,7 +185,7 @@ public partial class Playercontrol : MonoBehaviour
             // The strike delay and the melee clip speed change together. A faster clip lands the
             // hit sooner, so changing one without the other puts the damage out of step with the
             // swing.
-            if ((meleeStrikeDelay != 0.32f))
+            if (meleeStrikeDelay != 0.32f)
             {
                 meleeStrikeDelay = 0.32f;
                 meleeAnim.speed = 1.6f;
@@ -222,7 +222,7 @@ public partial class Playercontrol : MonoBehaviour
             sustainedTexture3 = ninjaSkin[16];
             deadTexture = ninjaSkin[17];
             bandana.enabled = true;
-            if ((runSpeed != 2.4f))
+            if (runSpeed != 2.4f)
             {
                 runSpeed = 2.4f;
                 myAnimation["run1"].speed = 1.3f;
@@ -232,7 +232,7 @@ public partial class Playercontrol : MonoBehaviour
                 myAnimation["run5"].speed = 1.3f;
                 myAnimation["run6"].speed = 1.3f;
             }
-            if ((meleeStrikeDelay != 0.2f))
+            if (meleeStrikeDelay != 0.2f)
             {
                 meleeStrikeDelay = 0.2f;
                 meleeAnim.speed = 2.1f;
@@ -269,7 +269,7 @@ public partial class Playercontrol : MonoBehaviour
             sustainedTexture3 = clownSkin[16];
             deadTexture = clownSkin[17];
             clownHair.enabled = true;
-            if ((runSpeed != 2f))
+            if (runSpeed != 2f)
             {
                 runSpeed = 2f;
                 myAnimation["run1"].speed = 1.14f;
@@ -279,7 +279,7 @@ public partial class Playercontrol : MonoBehaviour
                 myAnimation["run5"].speed = 1.14f;
                 myAnimation["run6"].speed = 1.14f;
             }
-            if ((meleeStrikeDelay != 0.32f))
+            if (meleeStrikeDelay != 0.32f)
             {
                 meleeStrikeDelay = 0.32f;
                 meleeAnim.speed = 1.6f;
@@ -316,7 +316,7 @@ public partial class Playercontrol : MonoBehaviour
             sustainedTexture3 = goreSkin[16];
             deadTexture = goreSkin[17];
             goredana.enabled = true;
-            if ((runSpeed != 1.8f))
+            if (runSpeed != 1.8f)
             {
                 runSpeed = 1.8f;
                 myAnimation["run1"].speed = 1f;
@@ -326,7 +326,7 @@ public partial class Playercontrol : MonoBehaviour
                 myAnimation["run5"].speed = 1f;
                 myAnimation["run6"].speed = 1f;
             }
-            if ((meleeStrikeDelay != 0.32f))
+            if (meleeStrikeDelay != 0.32f)
             {
                 meleeStrikeDelay = 0.32f;
                 meleeAnim.speed = 1.6f;
@@ -362,7 +362,7 @@ public partial class Playercontrol : MonoBehaviour
             sustainedTexture2 = copSkin[15];
             sustainedTexture3 = copSkin[16];
             deadTexture = copSkin[17];
-            if ((runSpeed != 1.6f))
+            if (runSpeed != 1.6f)
             {
                 runSpeed = 1.6f;
                 myAnimation["run1"].speed = 0.9f;
@@ -372,7 +372,7 @@ public partial class Playercontrol : MonoBehaviour
                 myAnimation["run5"].speed = 0.9f;
                 myAnimation["run6"].speed = 0.9f;
             }
-            if ((meleeStrikeDelay != 0.43f))
+            if (meleeStrikeDelay != 0.43f)
             {
                 meleeStrikeDelay = 0.43f;
                 meleeAnim.speed = 1f;
@@ -408,7 +408,7 @@ public partial class Playercontrol : MonoBehaviour
             sustainedTexture2 = docSkin[15];
             sustainedTexture3 = docSkin[16];
             deadTexture = docSkin[17];
-            if ((runSpeed != 1.8f))
+            if (runSpeed != 1.8f)
             {
                 runSpeed = 1.8f;
                 myAnimation["run1"].speed = 1f;
@@ -418,7 +418,7 @@ public partial class Playercontrol : MonoBehaviour
                 myAnimation["run5"].speed = 1f;
                 myAnimation["run6"].speed = 1f;
             }
-            if ((meleeStrikeDelay != 0.32f))
+            if (meleeStrikeDelay != 0.32f)
             {
                 meleeStrikeDelay = 0.32f;
                 meleeAnim.speed = 1.6f;
@@ -454,7 +454,7 @@ public partial class Playercontrol : MonoBehaviour
             sustainedTexture2 = workerSkin[15];
             sustainedTexture3 = workerSkin[16];
             deadTexture = workerSkin[17];
-            if ((runSpeed != 1.8f))
+            if (runSpeed != 1.8f)
             {
                 runSpeed = 1.8f;
                 myAnimation["run1"].speed = 1f;
@@ -464,7 +464,7 @@ public partial class Playercontrol : MonoBehaviour
                 myAnimation["run5"].speed = 1f;
                 myAnimation["run6"].speed = 1f;
             }
-            if ((meleeStrikeDelay != 0.32f))
+            if (meleeStrikeDelay != 0.32f)
             {
                 meleeStrikeDelay = 0.32f;
                 meleeAnim.speed = 1.6f;
@@ -498,13 +498,13 @@ public partial class Playercontrol : MonoBehaviour
         Vector2 temporaryOffset;
         if (!(meleeing))
         {
-            if ((rightButton == 1 && leftButton == 0))
+            if (rightButton == 1 && leftButton == 0)
             {
                 // The right button moves toward negative x and faces scale.x = 1, and the left
                 // button does the opposite. Speed is runSpeed times playerSpeedMod in units per
                 // second.
                 myTransform.Translate(new Vector3((-runSpeed * playerSpeedMod * Time.deltaTime), 0, 0));
-                if ((myTransform.localScale.x != 1))
+                if (myTransform.localScale.x != 1)
                 {
                     temporaryScale = myTransform.localScale;
                     temporaryScale.x = 1;
@@ -512,10 +512,10 @@ public partial class Playercontrol : MonoBehaviour
                 }
                 myAnimation.CrossFade(("run" + animset), 0.15f);
             }
-            else if ((leftButton == 1 && rightButton == 0))
+            else if (leftButton == 1 && rightButton == 0)
             {
                 myTransform.Translate(new Vector3((runSpeed * playerSpeedMod * Time.deltaTime), 0, 0));
-                if ((myTransform.localScale.x != -1))
+                if (myTransform.localScale.x != -1)
                 {
                     temporaryScale = myTransform.localScale;
                     temporaryScale.x = -1;
@@ -524,7 +524,7 @@ public partial class Playercontrol : MonoBehaviour
                 myAnimation.CrossFade(("run" + animset), 0.15f);
                 // The player can never go past levelStart in the +x direction. Position is clamped
                 // after the move in the same frame.
-                if ((myTransform.position.x > levelStart.position.x))
+                if (myTransform.position.x > levelStart.position.x)
                 {
                     temporaryPosition = myTransform.position;
                     temporaryPosition.x = levelStart.position.x;
@@ -571,7 +571,7 @@ public partial class Playercontrol : MonoBehaviour
             meleeing = true;
             myAnimation.Play("melee");
             meleeWeaponRenderer.enabled = true;
-            if ((playerSkin == 5))
+            if (playerSkin == 5)
             {
                 meleeWeaponRenderer.material.mainTexture = meleeWeapons2;
             }
@@ -591,7 +591,7 @@ public partial class Playercontrol : MonoBehaviour
             yield return new WaitForSeconds(meleeStrikeDelay);
             // meleeing is checked again because it can be cleared during the wait, and then the
             // swing does no damage.
-            if ((meleeing))
+            if (meleeing)
             {
                 swingSound.pitch = UnityEngine.Random.Range(0.87f, 1.17f);
                 swingSound.Play();
@@ -601,7 +601,7 @@ public partial class Playercontrol : MonoBehaviour
                 for (; index < zombieCount; index += 1)
                 {
                     // Destroyed zombies stay in the array as null entries and are skipped here.
-                    if ((zombieArray[index]))
+                    if (zombieArray[index])
                     {
                         distance = (myTransform.position.x - zombieArray[index].transform.position.x);
                         // Multiplying by the facing sign gives a window relative to where the
@@ -704,13 +704,13 @@ public partial class Playercontrol : MonoBehaviour
             zombieCount = zombieArray.Length;
             for (; index < zombieCount; index += 1)
             {
-                if ((zombieArray[index]))
+                if (zombieArray[index])
                 {
                     // Only zombies strictly between the front and the back of the vehicle are run
                     // over. The front has the lower x because the vehicle moves toward negative x.
-                    if ((zombieArray[index].transform.position.x > vehicleFront.position.x))
+                    if (zombieArray[index].transform.position.x > vehicleFront.position.x)
                     {
-                        if ((zombieArray[index].transform.position.x < vehicleBack.position.x))
+                        if (zombieArray[index].transform.position.x < vehicleBack.position.x)
                         {
                             otherScriptFireBullet = ((ZombieScript)(zombieArray[index]).GetComponent("ZombieScript"));
                             // 10000 damage is meant to kill any zombie in one hit.
@@ -798,7 +798,7 @@ public partial class Playercontrol : MonoBehaviour
         Vector3 temporaryPosition4;
         // Runs once, and only when the camera's object is active, because WorldToViewportPoint
         // needs the active camera.
-        if ((!(hudAdjusted) && cameraCamera.gameObject.active))
+        if (!(hudAdjusted) && cameraCamera.gameObject.active)
         {
             hudAdjusted = true;
             // Steps the corner by 0.01 world units until it is within 2% of the screen's left
