@@ -79,7 +79,7 @@ public class AIcontrol : MonoBehaviour
 
     private int randomGun;
 
-    private Transform temp;
+    private Transform bloodSprite;
 
     public AIcontrol()
     {
@@ -500,20 +500,20 @@ public class AIcontrol : MonoBehaviour
             // Runs twice, spawning two blood particles per hit from a pool of blood1 to blood15.
             for (int i = 1; i < 3; i++)
             {
-                this.temp = this.playerScript.shellCasingDepot.Find("blood" + this.playerScript.whichBlood);
-                this.temp.position = this.myTransform.position + new Vector3(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(0.3f, 1f), 0f);
+                this.bloodSprite = this.playerScript.shellCasingDepot.Find("blood" + this.playerScript.whichBlood);
+                this.bloodSprite.position = this.myTransform.position + new Vector3(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(0.3f, 1f), 0f);
                 float angle = UnityEngine.Random.Range(0f, 360f);
-                Vector3 angles = this.temp.localEulerAngles;
+                Vector3 angles = this.bloodSprite.localEulerAngles;
                 angles.z = angle;
-                this.temp.localEulerAngles = angles;
+                this.bloodSprite.localEulerAngles = angles;
                 float randomScale = UnityEngine.Random.Range(0.6f, 1.7f);
-                this.temp.localScale = new Vector3(randomScale, randomScale, randomScale);
+                this.bloodSprite.localScale = new Vector3(randomScale, randomScale, randomScale);
                 this.playerScript.whichBlood = this.playerScript.whichBlood + 1;
                 if (this.playerScript.whichBlood > 15)
                 {
                     this.playerScript.whichBlood = 1;
                 }
-                this.playerScript.shells.Push(this.temp);
+                this.playerScript.shells.Push(this.bloodSprite);
                 this.playerScript.shellsX.Push(UnityEngine.Random.Range(-4.2f, 4.2f));
                 this.playerScript.shellsY.Push(UnityEngine.Random.Range(6.1f, 12.2f));
                 // 777 is pushed as the spin value for blood, alongside material 4.

@@ -8,7 +8,7 @@ public partial class Playercontrol : MonoBehaviour
     {
         // Convert.ToInt32 rounds 2.4 to 2, so easy mode gets a lower minimum health than modes 2
         // and 3.
-        var minCondition = Convert.ToInt32((2.4f));
+        var easyMinHealth = Convert.ToInt32(2.4f);
         // Any difficulty other than 1 to 3 leaves every balance field at its previous value.
         if (difficulty == 1)
         {
@@ -29,7 +29,7 @@ public partial class Playercontrol : MonoBehaviour
             houseCashBaseline = 55;
             houseCashScaling = 4;
             minAttack = 2;
-            minHealth = minCondition;
+            minHealth = easyMinHealth;
             healthIncreasePerLevel = 2.1f;
         }
         else if (difficulty == 2)
